@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class EVENT_DIST_DESTROYED : MonoBehaviour
+{
+    private GameObject player;
+    private float dist;
+
+    private void Awake()
+    {
+        this.player = GAME.PLAYER;
+    }
+
+    private void Update()
+    {
+        // Checks only every 400th frame. It destroys itself beyond 450 units from the cached
+        // player.
+        if (Time.frameCount % 400 != 0)
+            return;
+        this.dist = Vector3.Distance(gameObject.transform.position, this.player.transform.position);
+        if ((double)this.dist <= 450.0)
+            return;
+        Object.Destroy((Object)this.gameObject);
+    }
+}

@@ -1,0 +1,120 @@
+using UnityEngine;
+
+/// <summary>
+/// Spawns the next road section when the player reaches this section's trigger. It is placed 263.5
+/// units past END along x, at z TRAFFIC_MANAGMENT.SMECH_ROAD.
+/// </summary>
+public class NEW_ROAD : MonoBehaviour {
+
+	public Transform END;
+	GameObject STANDART_ROAD;
+	int RND;
+	bool create;
+
+	void OnTriggerEnter(Collider car2)
+	{
+		bool dt = true;
+		if (car2.gameObject.tag == "Player" && !create)
+		{
+			TRAFFIC_MANAGMENT.TRAFFIC_CREATE = true;
+			// Set once, so re-entering this trigger or a second collider cannot spawn a duplicate
+			// section.
+			create = true;
+
+				// Low fuel forces a fuel stop (value 222) unless the last section already was one,
+				// so two fuel stops never follow each other.
+				if (TRAFFIC_MANAGMENT.BENZIN < 0.5f && !TRAFFIC_MANAGMENT.BENZPOINT)
+            {
+					RND = 222;
+            } else {
+			   // Integer Range excludes its max, giving 0..7: the standard road on 0, 1 and 7, and
+			   // one eighth each for industrial, field, city and village.
+			   RND = Random.Range(0,8);
+            }
+
+			if (RND == 0)
+			{
+				TRAFFIC_MANAGMENT.TUNELPOINT = false;
+				TRAFFIC_MANAGMENT.BENZPOINT = false;
+				STANDART_ROAD = GameObject.Find("/[PREFAB_STANDART]");
+				GameObject otr1 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation) as GameObject;
+				// The clone takes the template's active state, so it is switched on explicitly.
+				otr1.SetActive(true);
+			}
+			if (RND == 1)
+			{
+				TRAFFIC_MANAGMENT.TUNELPOINT = false;
+				TRAFFIC_MANAGMENT.BENZPOINT = false;
+				STANDART_ROAD = GameObject.Find("/[PREFAB_STANDART]");
+				GameObject otr2 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation) as GameObject;
+				otr2.SetActive(true);
+			}
+			if (RND == 2)
+			{
+				TRAFFIC_MANAGMENT.TUNELPOINT = false;
+				TRAFFIC_MANAGMENT.BENZPOINT = false;
+				STANDART_ROAD = GameObject.Find("/[PREFAB_INDUSTRIAL]");
+				GameObject otr3 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation) as GameObject;
+				otr3.SetActive(true);
+			}
+			// A 3 gives a tunnel only if the last section was not one; after a tunnel it falls
+			// back to the standard road, so tunnels never come twice in a row.
+			if (RND == 3 && TRAFFIC_MANAGMENT.TUNELPOINT == dt)
+			{
+				TRAFFIC_MANAGMENT.TUNELPOINT = false;
+				TRAFFIC_MANAGMENT.BENZPOINT = false;
+				STANDART_ROAD = GameObject.Find("/[PREFAB_STANDART]");
+				GameObject otr4 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation) as GameObject;
+				otr4.SetActive(true);
+			} else if (RND == 3 && !TRAFFIC_MANAGMENT.TUNELPOINT)
+            {
+				TRAFFIC_MANAGMENT.BENZPOINT = false;
+				TRAFFIC_MANAGMENT.TUNELPOINT = true;
+				STANDART_ROAD = GameObject.Find("/[PREFAB_TUNEL]");
+				GameObject otr4 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation) as GameObject;
+				otr4.SetActive(true);
+			}
+			if (RND == 4)
+			{
+				TRAFFIC_MANAGMENT.TUNELPOINT = false;
+				TRAFFIC_MANAGMENT.BENZPOINT = false;
+				STANDART_ROAD = GameObject.Find("/[PREFAB_FIELD]");
+				GameObject otr5 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation) as GameObject;
+				otr5.SetActive(true);
+			}
+			if (RND == 5)
+			{
+				TRAFFIC_MANAGMENT.TUNELPOINT = false;
+				TRAFFIC_MANAGMENT.BENZPOINT = false;
+				STANDART_ROAD = GameObject.Find("/[PREFAB_CITY]");
+				GameObject otr1 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation) as GameObject;
+				otr1.SetActive(true);
+			}
+			if (RND == 6)
+			{
+				TRAFFIC_MANAGMENT.TUNELPOINT = false;
+				TRAFFIC_MANAGMENT.BENZPOINT = false;
+				STANDART_ROAD = GameObject.Find("/[PREFAB_VILLAGE]");
+				GameObject otr2 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation) as GameObject;
+				otr2.SetActive(true);
+			}
+			if (RND == 7)
+			{
+				TRAFFIC_MANAGMENT.TUNELPOINT = false;
+				TRAFFIC_MANAGMENT.BENZPOINT = false;
+				STANDART_ROAD = GameObject.Find("/[PREFAB_STANDART]");
+				GameObject otr3 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation) as GameObject;
+				otr3.SetActive(true);
+			}
+				if (RND == 222)
+				{
+					TRAFFIC_MANAGMENT.TUNELPOINT = false;
+					TRAFFIC_MANAGMENT.BENZPOINT = true;
+					STANDART_ROAD = GameObject.Find("/[PREFAB_BENZIN]");
+					TRAFFIC_MANAGMENT.BENZ_NEAR = true;
+					GameObject otr4 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation) as GameObject;
+					otr4.SetActive(true);
+				}
+		}
+	}
+}
