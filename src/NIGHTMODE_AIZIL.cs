@@ -29,7 +29,7 @@ public class NIGHTMODE_AIZIL : MonoBehaviour {
 		}
 	}
 	
-	void Udpate () {
+	void Update () {
 		if(Time.frameCount%300== 0 )
         {
 		if (PARING_MANAGER.SKY_TIME > 5 && PARING_MANAGER.SKY_TIME < 19)

@@ -7,7 +7,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class Street_light : MonoBehaviour
+public class STREET_LIGHT : MonoBehaviour
 {
     public GameObject PARTICLE;
     public GameObject light;
