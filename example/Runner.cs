@@ -213,6 +213,7 @@ namespace Example
             public int Index = -1;
             public Place Parent;
             public string Pref;
+            public object Constant;
 
             public Type Type
             {
@@ -225,6 +226,7 @@ namespace Example
 
             public object Get()
             {
+                if (Constant != null) return Constant;
                 if (Pref != null)
                     return PlayerPrefs.All.Where(p => p.Key == Pref).Select(p => p.Value).FirstOrDefault();
                 var v = Member is FieldInfo f ? f.GetValue(Target) : ((PropertyInfo)Member).GetValue(Target);
@@ -305,6 +307,9 @@ namespace Example
                     if (target == null) throw new InvalidOperationException(path + ": " + segment + " of null");
                     type = target.GetType();
                 }
+                // An object held in a field: a component of it is named by its type.
+                var component = (target as GameObject)?.GetComponents<Component>().FirstOrDefault(c => TypeMatches(c.GetType(), segment));
+                if (component != null) { target = component; type = component.GetType(); place = new Place { Constant = component }; continue; }
                 place = Member(type, target, segment, place);
             }
             return place;
