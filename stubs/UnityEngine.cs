@@ -262,24 +262,21 @@ namespace UnityEngine
 
         public void SendMessage(string method) { foreach (var b in components.OfType<Behaviour>().ToArray()) b.Call(method); }
 
-        /// <summary>An active object by name, or by path "A/B/C" (a leading "/" asks for a root).</summary>
+        /// <summary>
+        /// An active object by name. A path "A/B/C" starts from an active object A (a root where a "/" leads) and
+        /// follows its children by name, as Transform.Find does, whether they are active or not.
+        /// </summary>
         public static GameObject Find(string name)
         {
-            var parts = name.Split('/');
             bool rooted = name.StartsWith("/");
-            var names = parts.Where(p => p.Length > 0).ToArray();
+            var names = name.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
+            string rest = string.Join("/", names.Skip(1));
             foreach (var go in EngineLoop.objects)
             {
-                if (!go.activeInHierarchy || go.name != names[names.Length - 1]) continue;
-                var t = go.transform;
-                bool ok = true;
-                for (int i = names.Length - 2; i >= 0 && ok; i--)
-                {
-                    t = t.parent;
-                    ok = t != null && t.name == names[i];
-                }
-                if (ok && rooted && t.parent != null) ok = false;
-                if (ok) return go;
+                if (!go.activeInHierarchy || go.name != names[0]) continue;
+                if (rooted && go.transform.parent != null) continue;
+                var t = rest.Length == 0 ? go.transform : go.transform.Find(rest);
+                if (t != null) return t.gameObject;
             }
             return null;
         }
