@@ -432,8 +432,9 @@ namespace Example
             }
             foreach (var path in a)
             {
-                var root = Root(path, out var rest, out _);
-                var value = rest.Count == 0 && root != null ? root : Resolve(path).Get();
+                List<string> rest = null;
+                var root = path.StartsWith("prefs.") ? null : Root(path, out rest, out _);
+                var value = rest?.Count == 0 && root != null ? root : Resolve(path).Get();
                 EngineLoop.Print(path + " = " + Format(value));
             }
         }
