@@ -21,7 +21,7 @@ namespace Example
         /// <summary>Array fields get this many elements: enough for every index the scripts use.</summary>
         private static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
         {
-            { "INFO_CATEGORY", 7 }, { "CARGO_CATEGORY_LIST", 7 }, { "START_POS", 0 }, { "DRIVER_NAME", 5 }, { "DRIVER_XP", 5 },
+            { "INFO_CATEGORY", 10 }, { "CARGO_CATEGORY_LIST", 10 }, { "START_POS", 0 }, { "DRIVER_NAME", 5 }, { "DRIVER_XP", 5 },
             { "DRIVER_MONEY", 5 }, { "DRIVER_STATUS", 5 }, { "PASSENGER_PREFAB", 4 }, { "PARKING_KUBOK", 3 }, { "RALLY_KUBOK", 3 },
             { "RACING_KUBOK", 3 }, { "VOSXOD_KUBOK", 3 }, { "TRAFFIC_KUBOK", 3 }, { "WATER_WHEEL", 7 }, { "STATIC_", 11 }, { "DYNAMIC_", 11 },
         };
