@@ -433,8 +433,10 @@ namespace Example
             foreach (var path in a)
             {
                 List<string> rest = null;
-                var root = path.StartsWith("prefs.") ? null : Root(path, out rest, out _);
-                var value = rest?.Count == 0 && root != null ? root : Resolve(path).Get();
+                // A plain object name that names nothing (an object destroyed, or never made) prints null.
+                bool gone = !path.Contains('.') && FindObject(path) == null && TryType(path) == null;
+                var root = path.StartsWith("prefs.") || gone ? null : Root(path, out rest, out _);
+                var value = gone ? null : rest?.Count == 0 && root != null ? root : Resolve(path).Get();
                 EngineLoop.Print(path + " = " + Format(value));
             }
         }
