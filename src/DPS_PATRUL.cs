@@ -109,6 +109,7 @@ public class DPS_PATRUL : MonoBehaviour {
 				GAME.RESPECT++;
 
 				GAME.SHOW_RESPECT = true;
+				CHASE = false;
 
 			}
 			DPS_IN_ZONE = false;
@@ -300,6 +301,7 @@ public class DPS_PATRUL : MonoBehaviour {
 				GAME.RESPECT += 3;
 
 				GAME.SHOW_RESPECT = true;
+				CHASE = false;
 				DPS_IN_ZONE = false;
 				Destroy (this.gameObject);
 			}
