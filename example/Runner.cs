@@ -427,6 +427,7 @@ namespace Example
             }
             foreach (var path in a)
             {
+                if (path.StartsWith("prefs.")) { EngineLoop.Print(path + " = " + Format(Resolve(path).Get())); continue; }
                 var root = Root(path, out var rest, out _);
                 var value = rest.Count == 0 && root != null ? root : Resolve(path).Get();
                 EngineLoop.Print(path + " = " + Format(value));
