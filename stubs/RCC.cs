@@ -49,7 +49,7 @@ public class RCC_MobileButtons : MonoBehaviour
 public class RCC_Settings
 {
     public enum ControllerType { Keyboard, Mobile, XBox360One, PS4, LogitechSteeringWheel, Custom }
-    private static RCC_Settings settings;
+    internal static RCC_Settings settings;
     /// <summary>The one settings object, there from the start.</summary>
     public static RCC_Settings Instance { get { return settings ?? (settings = new RCC_Settings()); } }
     public static RCC_Settings instance { get { return Instance; } }

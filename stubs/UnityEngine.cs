@@ -48,6 +48,8 @@ namespace UnityEngine
             RCC_CarControllerV3.CAR_SPEED = 0f; RCC_Camera.CHANGE_CAM = 0; RCC_Camera.POLICE_SIREN = false;
             RCC_MobileButtons.GUDOK_PLAY = 0; RCC_MobileButtons.FLUID_PLAY = false;
             TOD_Time.GAME_HOUR = 12f; TOD_Time.SET_HOUR = 0; TOD_Time.ADD_18HOUR = 0;
+            RCC_Settings.settings = null;
+            QualitySettings.vSyncCount = 0; QualitySettings.anisotropicFiltering = AnisotropicFiltering.Disable; QualitySettings.SetQualityLevel(0);
         }
 
         public static void Frames(int n)
