@@ -1,7 +1,7 @@
-// Stand-in for the time of day add-on (TOD_*): GAME_HOUR is the clock the scripts read. The clock runs with game
-// time at DayLengthInMinutes per day; SET_HOUR = 1 moves it on one hour and ADD_18HOUR = 1 moves it on 18 hours,
-// each flag going back to 0 once done. TOD_Sky says day or night by the hour and records the light it is given;
-// TOD_Weather holds the weather and clouds. Nothing is rendered.
+// Stand-in for the time of day add-on (TOD_*): GAME_HOUR is the clock the scripts read, in whole hours (the HUD
+// shows it as "H:00"). The clock runs with game time at DayLengthInMinutes per day; SET_HOUR = 1 moves it on one
+// hour and ADD_18HOUR = 1 moves it on 18 hours, each flag going back to 0 once done. TOD_Sky says day or night by
+// the hour and records the light it is given; TOD_Weather holds the weather and clouds. Nothing is rendered.
 using UnityEngine;
 
 public enum TOD_WeatherType { Custom, Clear, Storm, Dust, Fog }
@@ -13,13 +13,17 @@ public class TOD_Time : MonoBehaviour
     public static int SET_HOUR;
     public static int ADD_18HOUR;
     public float DayLengthInMinutes = 24f;
+    /// <summary>The time within the hour; it starts again from an hour set from outside.</summary>
+    private float clock = -1f;
 
     private void LateUpdate()
     {
-        float hour = GAME_HOUR + Time.deltaTime * 24f / (DayLengthInMinutes * 60f);
+        if (Mathf.Floor(clock) != GAME_HOUR) clock = GAME_HOUR;
+        float hour = clock + Time.deltaTime * 24f / (DayLengthInMinutes * 60f);
         if (SET_HOUR == 1) { hour += 1f; SET_HOUR = 0; }
         if (ADD_18HOUR == 1) { hour += 18f; ADD_18HOUR = 0; }
-        GAME_HOUR = hour % 24f;
+        clock = hour % 24f;
+        GAME_HOUR = Mathf.Floor(clock);
     }
 }
 
