@@ -34,6 +34,8 @@ namespace UnityEngine
         /// <summary>Forgets every object, pref, press and time: a fresh engine.</summary>
         public static void Reset()
         {
+            // What a reset forgets compares equal to null, as a destroyed object does.
+            foreach (var go in objects) { go.isDestroyed = true; foreach (var c in go.components) c.isDestroyed = true; }
             objects.Clear(); behaviours.Clear(); pendingDestroy.Clear(); delayedDestroy.Clear(); Lines.Clear();
             PlayerPrefs.DeleteAll();
             Time.Reset();
@@ -42,13 +44,15 @@ namespace UnityEngine
             Application.Reset();
             SceneManagement.SceneManager.Reset();
             AudioListener.volume = 1f;
-            Screen.width = 1920; Screen.height = 1080;
+            Screen.width = 1920; Screen.height = 1080; Screen.fullScreen = true; Screen.sleepTimeout = 0;
+            MusicPlayer.alert = 0;
             Social.SignOut();
             Monetization.Monetization.Unready.Clear();
             RCC_CarControllerV3.CAR_SPEED = 0f; RCC_Camera.CHANGE_CAM = 0; RCC_Camera.POLICE_SIREN = false;
             RCC_MobileButtons.GUDOK_PLAY = 0; RCC_MobileButtons.FLUID_PLAY = false;
             TOD_Time.GAME_HOUR = 12f; TOD_Time.SET_HOUR = 0; TOD_Time.ADD_18HOUR = 0;
             RCC_Settings.settings = null;
+            RenderSettings.ambientLight = new Color(); RenderSettings.fog = false; RenderSettings.fogColor = new Color(); RenderSettings.fogDensity = 0f;
             QualitySettings.vSyncCount = 0; QualitySettings.anisotropicFiltering = AnisotropicFiltering.Disable; QualitySettings.SetQualityLevel(0);
         }
 

@@ -159,7 +159,7 @@ stay place truck
             var s = Scene.Run("set prefs.PLAYER_MONEY 8000\n" + Ferry +
                 "call ferry.PAROM_SERVICE.STOP_ENGINE\ncall ferry.PAROM_SERVICE.TRAVEL\nframes 1");
             Assert.Equal("true", s.Print("MAP_CHANGER.CURRENT_MAP_SNOW"));
-            Assert.StartsWith("6.00", s.Print("TOD_Time.GAME_HOUR"));
+            Assert.Equal("6", s.Print("TOD_Time.GAME_HOUR"));
             Assert.Equal("ferry.BACKGR_LOADING (active)", s.Print("ferry.BACKGR_LOADING"));
             s.Do("seconds 3\nframes 1\nprint prefs");
             Assert.Equal("ferry.BACKGR_LOADING (inactive)", s.Print("ferry.BACKGR_LOADING"));
