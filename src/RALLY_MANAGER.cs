@@ -73,6 +73,9 @@ public class RALLY_MANAGER : MonoBehaviour
       SEASON1.SetActive (false);
       SEASON2.SetActive (true);
       SEASON3.SetActive (false);
+      CLOSED_SEASON.SetActive (false);
+      CLOSED_SEASON_ADD_3.SetActive (false);
+      CLOSED_SEASON_ADD_2.SetActive (false);
       if (GAME.LANGUAGE == "RUSSIAN") {
         SCORES_SEASON2.text = " " + SCORES_SEASON_2 + " очков";
       } else {
@@ -83,6 +86,9 @@ public class RALLY_MANAGER : MonoBehaviour
       SEASON1.SetActive (false);
       SEASON2.SetActive (false);
       SEASON3.SetActive (true);
+      CLOSED_SEASON.SetActive (false);
+      CLOSED_SEASON_ADD_3.SetActive (false);
+      CLOSED_SEASON_ADD_2.SetActive (false);
       if (GAME.LANGUAGE == "RUSSIAN") {
         SCORES_SEASON3.text = " " + SCORES_SEASON_3 + " очков";
       } else {
