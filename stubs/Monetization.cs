@@ -22,8 +22,6 @@ namespace UnityEngine.Monetization
     {
         /// <summary>Placements that a run has set unready (every other placement is ready).</summary>
         public static readonly HashSet<string> Unready = new HashSet<string>();
-        public static bool isInitialized { get; private set; }
-        public static void Initialize(string gameId, bool testMode) { isInitialized = true; }
         public static bool IsReady(string placementId) { return !Unready.Contains(placementId); }
         public static ShowAdPlacementContent GetPlacementContent(string placementId)
         {
