@@ -1,4 +1,4 @@
-// Stand-in for the TextMesh Pro add-on (namespace TMPro): text components that keep their text and colour.
+// Stand-in for the TextMesh Pro add-on (namespace TMPro): text components that keep their text.
 using UnityEngine;
 
 namespace TMPro
@@ -6,8 +6,6 @@ namespace TMPro
     public class TMP_Text : Behaviour
     {
         public string text = "";
-        public Color color = Color.white;
     }
     public class TextMeshPro : TMP_Text { }
-    public class TextMeshProUGUI : TMP_Text { }
 }
