@@ -6,31 +6,22 @@ namespace UnityEngine.UI
     public class Graphic : Behaviour
     {
         public Color color = Color.white;
-        public Material material;
     }
 
     public class Text : Graphic
     {
         public string text = "";
-        public int fontSize = 14;
     }
 
     public class Image : Graphic
     {
-        public enum FillMethod { Horizontal, Vertical, Radial90, Radial180, Radial360 }
         public Sprite sprite;
         public float fillAmount = 1f;
     }
 
-    public class RawImage : Graphic { public Texture texture; }
-
     public class Selectable : Behaviour { public bool interactable = true; }
 
-    public class Button : Selectable
-    {
-        public class ButtonClickedEvent : UnityEvent { }
-        public ButtonClickedEvent onClick = new ButtonClickedEvent();
-    }
+    public class Button : Selectable { }
 
     public class Slider : Selectable
     {
@@ -69,6 +60,5 @@ namespace UnityEngine.UI
     public class InputField : Selectable
     {
         public string text = "";
-        public int characterLimit;
     }
 }
