@@ -11,7 +11,6 @@ namespace UnityEngine.SceneManagement
         public string name { get; internal set; }
         public int buildIndex { get; internal set; }
         public bool isLoaded { get { return name != null && SceneManager.loaded.Contains(name); } }
-        public bool IsValid() { return name != null; }
     }
 
     public static class SceneManager
@@ -63,7 +62,6 @@ namespace UnityEngine.SceneManagement
             }
             else if (!loaded.Contains(name)) loaded.Add(name);
         }
-        public static AsyncOperation LoadSceneAsync(string name) { LoadScene(name); return new AsyncOperation(); }
         public static AsyncOperation LoadSceneAsync(string name, LoadSceneMode mode) { LoadScene(name, mode); return new AsyncOperation(); }
         public static AsyncOperation UnloadSceneAsync(string name)
         {
