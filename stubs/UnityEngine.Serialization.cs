@@ -1,8 +1,3 @@
-// Stand-in for the engine's serialization attributes (namespace UnityEngine.Serialization).
-using System;
-
-namespace UnityEngine.Serialization
-{
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-    public class FormerlySerializedAsAttribute : Attribute { public FormerlySerializedAsAttribute(string oldName) { } }
-}
+// Stand-in for the engine's serialization namespace (UnityEngine.Serialization): the scripts name it in their usings
+// only.
+namespace UnityEngine.Serialization { internal static class Placeholder { } }
