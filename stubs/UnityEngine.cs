@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (namespace UnityEngine): plain, in-memory and deterministic. It keeps objects,
-// components, the lifecycle calls, a frame loop that the host drives (EngineLoop), coroutines, Invoke, PlayerPrefs,
-// a seedable Random and the math the game's scripts use. Nothing is rendered, no physics runs, no sound plays:
+// components, the lifecycle calls, a frame loop that the host drives (EngineLoop), coroutines, PlayerPrefs, a
+// seedable Random and the math the game's scripts use. Nothing is rendered, no physics runs, no sound plays:
 // the calls that would show something to a player print a line instead.
 using System;
 using System.Collections;
@@ -52,7 +52,7 @@ namespace UnityEngine
             RCC_MobileButtons.GUDOK_PLAY = 0; RCC_MobileButtons.FLUID_PLAY = false;
             TOD_Time.GAME_HOUR = 12f; TOD_Time.SET_HOUR = 0; TOD_Time.ADD_18HOUR = 0;
             RCC_Settings.settings = null;
-            RenderSettings.ambientLight = new Color(); RenderSettings.fog = false; RenderSettings.fogColor = new Color(); RenderSettings.fogDensity = 0f;
+            RenderSettings.ambientLight = new Color();
             QualitySettings.vSyncCount = 0; QualitySettings.anisotropicFiltering = AnisotropicFiltering.Disable; QualitySettings.SetQualityLevel(0);
         }
 
@@ -61,7 +61,7 @@ namespace UnityEngine
             for (int i = 0; i < n; i++) Frame();
         }
 
-        /// <summary>One frame: Start, Update, Invoke, coroutines, LateUpdate, then the destroyed objects go.</summary>
+        /// <summary>One frame: Start, Update, coroutines, LateUpdate, then the destroyed objects go.</summary>
         public static void Frame()
         {
             InFrame = true;
@@ -71,8 +71,6 @@ namespace UnityEngine
                 if (!b.started && b.isActiveAndEnabled && !b.isDestroyed) { b.started = true; b.Call("Start"); }
             foreach (var b in behaviours.ToArray())
                 if (b.started && b.isActiveAndEnabled && !b.isDestroyed) b.Call("Update");
-            foreach (var m in behaviours.OfType<MonoBehaviour>().ToArray())
-                if (!m.isDestroyed) m.RunInvokes();
             foreach (var m in behaviours.OfType<MonoBehaviour>().ToArray())
                 if (!m.isDestroyed) m.RunCoroutines();
             foreach (var b in behaviours.ToArray())
@@ -102,8 +100,6 @@ namespace UnityEngine
         }
     }
 
-    public enum HideFlags { None = 0, HideAndDontSave = 61 }
-
     public class Object
     {
         private string _name = "";
@@ -112,8 +108,6 @@ namespace UnityEngine
         private readonly int id = nextId++;
 
         public virtual string name { get { return _name; } set { _name = value; } }
-        public HideFlags hideFlags { get; set; }
-        public int GetInstanceID() { return id; }
         public override string ToString() { return name; }
 
         public static bool operator ==(Object x, Object y)
@@ -131,17 +125,10 @@ namespace UnityEngine
         internal virtual Object CloneObject(Transform parent, Vector3? position, Quaternion? rotation) { return (Object)MemberwiseClone(); }
 
         public static T Instantiate<T>(T original) where T : Object { return (T)original.CloneObject(null, null, null); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)original.CloneObject(parent, null, null); }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             return (T)original.CloneObject(null, position, rotation);
         }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            return (T)original.CloneObject(parent, position, rotation);
-        }
-        public static Object Instantiate(Object original) { return original.CloneObject(null, null, null); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return original.CloneObject(null, position, rotation); }
 
         public static void Destroy(Object obj) { Destroy(obj, 0f); }
         public static void Destroy(Object obj, float t)
@@ -150,13 +137,10 @@ namespace UnityEngine
             if (t > 0f) EngineLoop.delayedDestroy.Add(new KeyValuePair<float, Object>(Time.time + t, obj));
             else if (!EngineLoop.pendingDestroy.Contains(obj)) EngineLoop.pendingDestroy.Add(obj);
         }
-        public static void DestroyImmediate(Object obj) { if (obj) obj.DestroyNow(); }
         internal virtual void DestroyNow() { isDestroyed = true; }
-        public static void DontDestroyOnLoad(Object target) { }
 
         public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
         public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
-        public static T[] FindObjectsOfType<T>() where T : Object { return FindObjectsOfType(typeof(T)).Cast<T>().ToArray(); }
         public static Object[] FindObjectsOfType(Type type)
         {
             var found = new List<Object>();
@@ -176,11 +160,9 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         private bool _activeSelf = true;
         public string tag = "Untagged";
-        public int layer;
         /// <summary>Set by the host on objects that stand for a scene's objects: GetComponent adds what is asked for.</summary>
         public bool handsOutComponents;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name, params Type[] types)
         {
             this.name = name;
@@ -198,7 +180,6 @@ namespace UnityEngine
         {
             get { return !isDestroyed && _activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
-        public bool CompareTag(string t) { return tag == t; }
 
         public void SetActive(bool value)
         {
@@ -246,27 +227,7 @@ namespace UnityEngine
                 return AddComponent(type == typeof(Collider) ? typeof(BoxCollider) : type);
             return null;
         }
-        public Component GetComponent(string type)
-        {
-            return components.FirstOrDefault(c => c.GetType().Name == type && !c.isDestroyed);
-        }
         public T[] GetComponents<T>() { return components.Where(c => c is T && !c.isDestroyed).Cast<T>().ToArray(); }
-        public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>(false).FirstOrDefault(); }
-        public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive)
-        {
-            var found = new List<T>();
-            Collect(this, found, includeInactive);
-            return found.ToArray();
-        }
-        private static void Collect<T>(GameObject go, List<T> found, bool includeInactive)
-        {
-            if (!includeInactive && !go.activeInHierarchy) return;
-            foreach (var c in go.components) if (c is T t && !c.isDestroyed) found.Add(t);
-            foreach (var child in go.transform.children) Collect(child.gameObject, found, includeInactive);
-        }
-
-        public void SendMessage(string method) { foreach (var b in components.OfType<Behaviour>().ToArray()) b.Call(method); }
 
         /// <summary>
         /// An active object by name. A path "A/B/C" starts from an active object A (a root where a "/" leads) and
@@ -286,8 +247,6 @@ namespace UnityEngine
             }
             return null;
         }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
-        public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
             return EngineLoop.objects.Where(g => g.activeInHierarchy && g.tag == tag).ToArray();
@@ -311,7 +270,7 @@ namespace UnityEngine
         {
             var go = new GameObject(name);
             go._activeSelf = false;
-            go.tag = from.tag; go.layer = from.layer; go.handsOutComponents = from.handsOutComponents;
+            go.tag = from.tag; go.handsOutComponents = from.handsOutComponents;
             map[from] = go;
             map[from.transform] = go.transform;
             go.transform.localPosition = from.transform.localPosition;
@@ -357,14 +316,7 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
-        public bool CompareTag(string t) { return gameObject.tag == t; }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
-        public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
-        public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
 
         internal virtual Component Copy() { return (Component)MemberwiseClone(); }
 
@@ -477,36 +429,23 @@ namespace UnityEngine
         internal float until;
         internal int frame;
         internal bool done;
-        internal string name;
     }
 
     public class YieldInstruction { }
     public class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
     public class WaitForSecondsRealtime : YieldInstruction { internal float seconds; public WaitForSecondsRealtime(float time) { seconds = time; } }
-    public class WaitForEndOfFrame : YieldInstruction { }
-    public class WaitForFixedUpdate : YieldInstruction { }
-    public class AsyncOperation : YieldInstruction
-    {
-        public bool isDone { get { return true; } }
-        public float progress { get { return 1f; } }
-        public bool allowSceneActivation { get; set; } = true;
-    }
+    public class AsyncOperation : YieldInstruction { }
 
     public class MonoBehaviour : Behaviour
     {
         private List<Coroutine> routines = new List<Coroutine>();
-        private List<Invocation> invokes = new List<Invocation>();
-        private class Invocation { public string method; public float due, rate; }
 
         internal override Component Copy()
         {
             var c = (MonoBehaviour)base.Copy();
             c.routines = new List<Coroutine>();
-            c.invokes = new List<Invocation>();
             return c;
         }
-
-        public static void print(object message) { Debug.Log(message); }
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -522,17 +461,7 @@ namespace UnityEngine
             Step(co);
             return co;
         }
-        public Coroutine StartCoroutine(string methodName)
-        {
-            var m = Find(GetType(), methodName);
-            return StartCoroutine((IEnumerator)m.Invoke(this, null));
-        }
         public void StopCoroutine(Coroutine routine) { if (routine != null) { routine.done = true; routines.Remove(routine); } }
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (var co in routines.Where(c => c.stack.Contains(routine)).ToArray()) StopCoroutine(co);
-        }
-        public void StopCoroutine(string methodName) { }
         public void StopAllCoroutines() { foreach (var co in routines.ToArray()) StopCoroutine(co); }
 
         internal override void Deactivated()
@@ -580,28 +509,9 @@ namespace UnityEngine
             co.done = true;
             routines.Remove(co);
         }
-
-        public void Invoke(string methodName, float time) { invokes.Add(new Invocation { method = methodName, due = Time.time + time, rate = -1f }); }
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            invokes.Add(new Invocation { method = methodName, due = Time.time + time, rate = repeatRate });
-        }
-        public void CancelInvoke() { invokes.Clear(); }
-        public void CancelInvoke(string methodName) { invokes.RemoveAll(i => i.method == methodName); }
-        public bool IsInvoking(string methodName) { return invokes.Any(i => i.method == methodName); }
-
-        internal void RunInvokes()
-        {
-            foreach (var inv in invokes.ToArray())
-            {
-                if (inv.due > Time.time || !invokes.Contains(inv)) continue;
-                if (inv.rate > 0f) inv.due += inv.rate; else invokes.Remove(inv);
-                Call(inv.method);
-            }
-        }
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal readonly List<Transform> children = new List<Transform>();
         private Transform _parent;
@@ -610,12 +520,8 @@ namespace UnityEngine
         public Vector3 localScale = Vector3.one;
 
         public Transform parent { get { return _parent; } set { SetParent(value, true); } }
-        public Transform root { get { var t = this; while (t._parent != null) t = t._parent; return t; } }
         public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
-        public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
-        public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
         {
             var pos = position; var rot = rotation;
@@ -649,10 +555,6 @@ namespace UnityEngine
             set { localRotation = _parent == null ? value : Quaternion.Inverse(_parent.rotation) * value; }
         }
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-        public Vector3 forward { get { return rotation * Vector3.forward; } }
-        public Vector3 right { get { return rotation * Vector3.right; } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
 
         public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(localScale, p); }
         public Vector3 InverseTransformPoint(Vector3 p)
@@ -660,24 +562,14 @@ namespace UnityEngine
             var v = Quaternion.Inverse(rotation) * (p - position);
             return new Vector3(v.x / localScale.x, v.y / localScale.y, v.z / localScale.z);
         }
-        public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-        public void Translate(Vector3 d) { position += rotation * d; }
-        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-        public void Rotate(Vector3 euler) { localRotation = localRotation * Quaternion.Euler(euler); }
-        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-        public void LookAt(Transform target) { LookAt(target.position); }
-        public void LookAt(Vector3 target) { rotation = Quaternion.LookRotation(target - position); }
     }
 
     // ---- assets: blank placeholders with a name ----
     public class Texture : Object { }
-    public class Texture2D : Texture { }
     public class Sprite : Object { }
-    public class AudioClip : Object { public float length { get { return 1f; } } }
+    public class AudioClip : Object { }
     public class Flare : Object { }
     public class AnimationClip : Object { }
-    public class Mesh : Object { }
-    public class PhysicMaterial : Object { }
 
     public class Material : Object
     {
@@ -690,8 +582,6 @@ namespace UnityEngine
         public Color GetColor(string property) { return values.TryGetValue(property, out var v) ? (Color)v : Color.white; }
         public void SetTexture(string property, Texture value) { values[property] = value; }
         public Texture GetTexture(string property) { return values.TryGetValue(property, out var v) ? (Texture)v : null; }
-        public void SetFloat(string property, float value) { values[property] = value; }
-        public float GetFloat(string property) { return values.TryGetValue(property, out var v) ? (float)v : 0f; }
         internal override Object CloneObject(Transform parent, Vector3? position, Quaternion? rotation) { return new Material(this); }
     }
 
@@ -699,28 +589,17 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled = true;
-        public bool isTrigger;
-        public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody>(); } }
     }
-    public class BoxCollider : Collider { public Vector3 size = Vector3.one; public Vector3 center; }
-    public class SphereCollider : Collider { public float radius = 0.5f; }
-    public class MeshCollider : Collider { }
+    public class BoxCollider : Collider { }
 
     public class Renderer : Component
     {
         public bool enabled = true;
-        public Material material;
-        public Material sharedMaterial { get { return material; } set { material = value; } }
-        private Material[] _materials;
-        public Material[] materials { get { return _materials ?? new[] { material }; } set { _materials = value; } }
     }
-    public class MeshRenderer : Renderer { }
-    public class SpriteRenderer : Renderer { public Sprite sprite; public Color color = Color.white; }
+    public class SpriteRenderer : Renderer { public Color color = Color.white; }
 
     public class Camera : Behaviour
     {
-        public float fieldOfView = 60f;
-        public float farClipPlane = 1000f;
         public static Camera main
         {
             get
@@ -737,28 +616,19 @@ namespace UnityEngine
     public class Light : Behaviour
     {
         public float intensity = 1f;
-        public Color color = Color.white;
         public Flare flare;
-        public float range = 10f;
     }
 
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
         public float volume = 1f;
-        public float pitch = 1f;
-        public bool loop, mute, playOnAwake = true;
+        public bool mute;
         public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
-        public void Pause() { isPlaying = false; }
-        public void PlayOneShot(AudioClip c) { }
-        public void PlayOneShot(AudioClip c, float volumeScale) { }
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
         {
             EngineLoop.Print("[sound] " + (clip is null ? "null" : clip.name));
         }
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { PlayClipAtPoint(clip, position); }
     }
 
     public static class AudioListener { public static float volume = 1f; }
@@ -774,9 +644,9 @@ namespace UnityEngine
     /// <summary>No physics: a body keeps its values, and a force only adds to the velocity.</summary>
     public class Rigidbody : Component
     {
-        public Vector3 velocity, angularVelocity;
-        public float mass = 1f, drag, angularDrag = 0.05f;
-        public bool isKinematic, useGravity = true;
+        public Vector3 velocity;
+        public float mass = 1f, angularDrag = 0.05f;
+        public bool isKinematic;
         public RigidbodyConstraints constraints;
         public RigidbodyInterpolation interpolation;
         public void AddForce(Vector3 force) { if (!isKinematic) velocity += force / mass; }
@@ -787,12 +657,11 @@ namespace UnityEngine
         }
     }
 
-    public class WheelCollider : Collider { public Vector3 center; public float suspensionDistance = 0.3f; }
+    public class WheelCollider : Collider { public Vector3 center; }
 
     /// <summary>The old particle system: keeps whether it emits and how much.</summary>
     public class ParticleEmitter : Component
     {
-        public bool enabled = true;
         public bool emit = true;
         public float minEmission, maxEmission;
         public Vector3 localVelocity;
@@ -803,16 +672,12 @@ namespace UnityEngine
         /// <summary>The state played last.</summary>
         public string state = "";
         public void Play(string stateName) { state = stateName; }
-        public void SetBool(string name, bool value) { }
-        public void SetTrigger(string name) { }
     }
 
     public class Animation : Behaviour
     {
-        public AnimationClip clip;
         /// <summary>The clip played last.</summary>
         public string playing = "";
-        public bool Play() { playing = clip is null ? "" : clip.name; return true; }
         public bool Play(string animation) { playing = animation; return true; }
     }
 
@@ -834,20 +699,15 @@ namespace UnityEngine
     {
         public static int frameCount { get; private set; }
         public static float deltaTime { get; private set; }
-        public static float unscaledDeltaTime { get; private set; }
         public static float time { get; private set; }
         public static float unscaledTime { get; private set; }
-        public static float realtimeSinceStartup { get { return unscaledTime; } }
-        public static float timeSinceLevelLoad { get { return time; } }
-        public static float fixedDeltaTime = 0.02f;
         public static float timeScale = 1f;
         public const float FrameLength = 1f / 60f;
 
-        internal static void Reset() { frameCount = 0; deltaTime = 0f; unscaledDeltaTime = 0f; time = 0f; unscaledTime = 0f; timeScale = 1f; }
+        internal static void Reset() { frameCount = 0; deltaTime = 0f; time = 0f; unscaledTime = 0f; timeScale = 1f; }
         internal static void Advance()
         {
             frameCount++;
-            unscaledDeltaTime = FrameLength;
             deltaTime = FrameLength * timeScale;
             time += deltaTime;
             unscaledTime += FrameLength;
@@ -868,8 +728,6 @@ namespace UnityEngine
         public static float GetFloat(string key, float defaultValue) { return values.TryGetValue(key, out var v) && v is float f ? f : defaultValue; }
         public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue) { return values.TryGetValue(key, out var v) && v is string s ? s : defaultValue; }
-        public static bool HasKey(string key) { return values.ContainsKey(key); }
-        public static void DeleteKey(string key) { values.Remove(key); }
         public static void DeleteAll() { values.Clear(); }
         public static void Save() { }
     }
@@ -885,31 +743,24 @@ namespace UnityEngine
             return min == max ? min : rng.Next(min, max);
         }
         public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
-        public static float value { get { return (float)rng.NextDouble(); } }
     }
 
     public static class Debug
     {
         public static void Log(object message) { EngineLoop.Print("[log] " + message); }
-        public static void LogWarning(object message) { EngineLoop.Print("[warning] " + message); }
-        public static void LogError(object message) { EngineLoop.Print("[error] " + message); }
     }
 
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-    public enum RuntimePlatform { Android, IPhonePlayer, WindowsPlayer }
 
     public static class Application
     {
         /// <summary>What the host set: reachable unless a run says otherwise.</summary>
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static int targetFrameRate = -1;
-        public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-        public static string persistentDataPath { get { return "persistent"; } }
         public static bool isQuitting { get; private set; }
-        public static string lastURL { get; private set; }
 
-        internal static void Reset() { internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork; targetFrameRate = -1; isQuitting = false; lastURL = null; }
-        public static void OpenURL(string url) { lastURL = url; EngineLoop.Print("[url] " + url); }
+        internal static void Reset() { internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork; targetFrameRate = -1; isQuitting = false; }
+        public static void OpenURL(string url) { EngineLoop.Print("[url] " + url); }
         public static void Quit() { isQuitting = true; EngineLoop.Print("[quit]"); }
         public static void LoadLevel(int index) { SceneManagement.SceneManager.LoadScene(index); }
         public static void LoadLevel(string name) { SceneManagement.SceneManager.LoadScene(name); }
@@ -929,13 +780,10 @@ namespace UnityEngine
         internal static void EndFrame() { pressed.Clear(); }
 
         public static string[] GetJoystickNames() { return joysticks; }
-        public static bool GetButtonDown(string name) { return pressed.Contains(name); }
         public static bool GetButtonUp(string name) { return pressed.Contains(name); }
-        public static bool GetButton(string name) { return pressed.Contains(name); }
-        public static float GetAxis(string name) { return 0f; }
     }
 
-    public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
+    public static class SleepTimeout { public const int NeverSleep = -1; }
 
     public static class Screen
     {
@@ -953,15 +801,11 @@ namespace UnityEngine
         public static AnisotropicFiltering anisotropicFiltering;
         private static int level;
         public static void SetQualityLevel(int index) { level = index; }
-        public static int GetQualityLevel() { return level; }
     }
 
     public static class RenderSettings
     {
         public static Color ambientLight;
-        public static bool fog;
-        public static Color fogColor;
-        public static float fogDensity;
     }
 
     public static class Physics
@@ -975,20 +819,13 @@ namespace UnityEngine
     }
 
     [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
 
     // ---- math ----
     public struct Vector2
     {
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
-        public static Vector2 zero { get { return new Vector2(0, 0); } }
-        public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
-        public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
-        public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
         public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2})", x, y); }
     }
@@ -997,21 +834,16 @@ namespace UnityEngine
     {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public Vector3(float x, float y) { this.x = x; this.y = y; z = 0f; }
         public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
         public static Vector3 one { get { return new Vector3(1, 1, 1); } }
         public static Vector3 up { get { return new Vector3(0, 1, 0); } }
-        public static Vector3 down { get { return new Vector3(0, -1, 0); } }
         public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
-        public static Vector3 back { get { return new Vector3(0, 0, -1); } }
         public static Vector3 right { get { return new Vector3(1, 0, 0); } }
-        public static Vector3 left { get { return new Vector3(-1, 0, 0); } }
         public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
         public float sqrMagnitude { get { return x * x + y * y + z * z; } }
         public Vector3 normalized { get { var m = magnitude; return m > 1e-5f ? this / m : zero; } }
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-        public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
         public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
         public static Vector3 operator *(float d, Vector3 a) { return a * d; }
         public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
@@ -1020,15 +852,8 @@ namespace UnityEngine
         public override bool Equals(object o) { return o is Vector3 v && this == v; }
         public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() << 2 ^ z.GetHashCode() >> 2; }
         public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
-        public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
         public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
         public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
-        public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
-        public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDelta)
-        {
-            var d = target - current; var m = d.magnitude;
-            return m <= maxDelta || m == 0f ? target : current + d / m * maxDelta;
-        }
         public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2})", x, y, z); }
     }
 
@@ -1064,24 +889,6 @@ namespace UnityEngine
             var t = 2f * Vector3.Cross(u, v);
             return v + q.w * t + Vector3.Cross(u, t);
         }
-        public static Quaternion LookRotation(Vector3 forward)
-        {
-            if (forward.sqrMagnitude < 1e-10f) return identity;
-            var f = forward.normalized;
-            float yaw = (float)Math.Atan2(f.x, f.z) * Mathf.Rad2Deg;
-            float pitch = -(float)Math.Asin(Mathf.Clamp(f.y, -1f, 1f)) * Mathf.Rad2Deg;
-            return Euler(pitch, yaw, 0f);
-        }
-        public static Quaternion Lerp(Quaternion a, Quaternion b, float t) { return Slerp(a, b, t); }
-        public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
-        {
-            t = Mathf.Clamp01(t);
-            float dot = a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
-            if (dot < 0f) { b = new Quaternion(-b.x, -b.y, -b.z, -b.w); dot = -dot; }
-            var r = new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t);
-            float m = (float)Math.Sqrt(r.x * r.x + r.y * r.y + r.z * r.z + r.w * r.w);
-            return new Quaternion(r.x / m, r.y / m, r.z / m, r.w / m);
-        }
         public Vector3 eulerAngles
         {
             get
@@ -1108,19 +915,6 @@ namespace UnityEngine
         public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
         public Color(float r, float g, float b) : this(r, g, b, 1f) { }
         public static Color white { get { return new Color(1, 1, 1, 1); } }
-        public static Color black { get { return new Color(0, 0, 0, 1); } }
-        public static Color red { get { return new Color(1, 0, 0, 1); } }
-        public static Color green { get { return new Color(0, 1, 0, 1); } }
-        public static Color blue { get { return new Color(0, 0, 1, 1); } }
-        public static Color yellow { get { return new Color(1, 0.92156863f, 0.015686275f, 1); } }
-        public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1); } }
-        public static Color grey { get { return gray; } }
-        public static Color clear { get { return new Color(0, 0, 0, 0); } }
-        public static Color Lerp(Color x, Color y, float t)
-        {
-            t = Mathf.Clamp01(t);
-            return new Color(x.r + (y.r - x.r) * t, x.g + (y.g - x.g) * t, x.b + (y.b - x.b) * t, x.a + (y.a - x.a) * t);
-        }
         public static bool operator ==(Color x, Color y) { return x.r == y.r && x.g == y.g && x.b == y.b && x.a == y.a; }
         public static bool operator !=(Color x, Color y) { return !(x == y); }
         public override bool Equals(object o) { return o is Color c && this == c; }
@@ -1133,31 +927,9 @@ namespace UnityEngine
         public const float PI = (float)Math.PI;
         public const float Deg2Rad = PI / 180f;
         public const float Rad2Deg = 180f / PI;
-        public const float Infinity = float.PositiveInfinity;
         public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
-        public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
-        public static int FloorToInt(float f) { return (int)Math.Floor(f); }
-        public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
         public static float Floor(float f) { return (float)Math.Floor(f); }
-        public static float Abs(float f) { return Math.Abs(f); }
-        public static int Abs(int i) { return Math.Abs(i); }
-        public static float Min(float a, float b) { return a < b ? a : b; }
-        public static float Max(float a, float b) { return a > b ? a : b; }
-        public static int Min(int a, int b) { return a < b ? a : b; }
-        public static int Max(int a, int b) { return a > b ? a : b; }
         public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
-        public static int Clamp(int v, int min, int max) { return v < min ? min : v > max ? max : v; }
-        public static float Clamp01(float v) { return Clamp(v, 0f, 1f); }
-        public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
-        public static float MoveTowards(float current, float target, float maxDelta)
-        {
-            return Math.Abs(target - current) <= maxDelta ? target : current + Math.Sign(target - current) * maxDelta;
-        }
         public static float Repeat(float t, float length) { return Clamp(t - Floor(t / length) * length, 0f, length); }
-        public static float Sin(float f) { return (float)Math.Sin(f); }
-        public static float Cos(float f) { return (float)Math.Cos(f); }
-        public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
-        public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
-        public static float Sign(float f) { return f >= 0f ? 1f : -1f; }
     }
 }
