@@ -1,5 +1,4 @@
 // Stand-in for the engine's UI package (namespace UnityEngine.UI): the widgets keep their values; nothing is drawn.
-using UnityEngine.Events;
 
 namespace UnityEngine.UI
 {
@@ -25,37 +24,22 @@ namespace UnityEngine.UI
 
     public class Slider : Selectable
     {
-        public class SliderEvent : UnityEvent<float> { }
-        public SliderEvent onValueChanged = new SliderEvent();
         public float minValue, maxValue = 1f;
         public bool wholeNumbers;
         private float _value;
-        /// <summary>Kept within min and max; a change calls the listeners, as the widget does.</summary>
+        /// <summary>Kept within min and max, as the widget does.</summary>
         public float value
         {
             get { return _value; }
             set
             {
-                var v = Mathf.Clamp(value, minValue, maxValue);
-                if (wholeNumbers) v = Mathf.Round(v);
-                if (v == _value) return;
-                _value = v;
-                onValueChanged.Invoke(v);
+                _value = Mathf.Clamp(value, minValue, maxValue);
+                if (wholeNumbers) _value = Mathf.Round(_value);
             }
         }
     }
 
-    public class Toggle : Selectable
-    {
-        public class ToggleEvent : UnityEvent<bool> { }
-        public ToggleEvent onValueChanged = new ToggleEvent();
-        private bool _isOn;
-        public bool isOn
-        {
-            get { return _isOn; }
-            set { if (_isOn == value) return; _isOn = value; onValueChanged.Invoke(value); }
-        }
-    }
+    public class Toggle : Selectable { public bool isOn; }
 
     public class InputField : Selectable
     {
