@@ -97,16 +97,9 @@ namespace Example
             for (int i = 0; i < parts.Length - 1; i++)
             {
                 var existing = FindObject(string.Join("/", parts.Take(i + 1)));
-                parent = existing != null ? existing.transform : MakeChild(parts[i], parent).transform;
+                parent = existing != null ? existing.transform : Build(parts[i], parent, new Type[0]).transform;
             }
             return Build(parts[parts.Length - 1], parent, types);
-        }
-
-        private static GameObject MakeChild(string name, Transform parent)
-        {
-            var go = new GameObject(name);
-            go.transform.SetParent(parent, false);
-            return go;
         }
 
         private GameObject Build(string name, Transform parent, Type[] types, bool scene = false)
@@ -115,7 +108,7 @@ namespace Example
             go.SetActive(false);
             go.handsOutComponents = scene;
             go.transform.SetParent(parent, false);
-            var added = types.Select(t => go.AddComponent(t == typeof(Collider) ? typeof(BoxCollider) : t)).ToList();
+            var added = types.Select(go.AddComponent).ToList();
             foreach (var c in added) Fill(c, name);
             go.SetActive(true);
             return go;
@@ -124,7 +117,6 @@ namespace Example
         /// <summary>Gives each empty field that the inspector shows an object, as the scene's objects would be.</summary>
         private void Fill(Component c, string owner)
         {
-            if (c.GetType().Assembly != GameAssembly) return;
             for (var type = c.GetType(); type != null && type.Assembly == GameAssembly; type = type.BaseType)
                 foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
@@ -159,8 +151,7 @@ namespace Example
                         .FirstOrDefault(x => x != null);
                     if (existing != null) return existing;
                 }
-                var concrete = type.IsAbstract || type == typeof(Collider) ? typeof(BoxCollider) : type;
-                return Build(name, null, new[] { concrete }, true).GetComponent(concrete);
+                return Build(name, null, new[] { type }, true).GetComponent(type);
             }
             var asset = (Object)Activator.CreateInstance(type);
             asset.name = name;

@@ -202,9 +202,10 @@ namespace UnityEngine
         }
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+        /// <summary>A collider asked for as such is a box, as a scene's colliders are of one kind or another.</summary>
         public Component AddComponent(Type type)
         {
-            var c = (Component)Activator.CreateInstance(type, true);
+            var c = (Component)Activator.CreateInstance(type == typeof(Collider) ? typeof(BoxCollider) : type, true);
             Attach(c);
             return c;
         }
@@ -224,7 +225,7 @@ namespace UnityEngine
         {
             foreach (var c in components) if (type.IsInstanceOfType(c) && !c.isDestroyed) return c;
             if (handsOutComponents && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !isDestroyed)
-                return AddComponent(type == typeof(Collider) ? typeof(BoxCollider) : type);
+                return AddComponent(type);
             return null;
         }
         public T[] GetComponents<T>() { return components.Where(c => c is T && !c.isDestroyed).Cast<T>().ToArray(); }
