@@ -4,9 +4,8 @@ namespace Game.Tests
 {
     public class PoliceRadioTests
     {
-        // The truck (Player, with a Player2 sensor), the UI the patrol finds by path with its screens hidden, a patrol
-        // template kept out of the scene, and a police post that spawns it.
-        private const string Police = @"
+        // The truck, tagged Player, with a Player2 sensor in front, as GAME.PLAYER.
+        private const string Truck = @"
 new cam Camera CC_HueSaturationValue
 tag cam MainCamera
 new truck RCC_CarControllerV3 BoxCollider
@@ -14,6 +13,10 @@ tag truck Player
 new truck/sensor BoxCollider
 tag truck/sensor Player2
 set GAME.PLAYER truck
+";
+        // The UI the patrol finds by path with its screens hidden, a patrol template kept out of the scene, and a police
+        // post that spawns it.
+        private const string Police = Truck + @"
 set GAME.PLAYER_MONEY 10000
 set GAME.RESPECT 6
 new Canvas/EVENTS/ENGINE_STOP_DPS
@@ -113,14 +116,7 @@ seconds 12");
             Assert.Equal("false", s.Print("DPS_PATRUL.SHOW_CHECK_ZONE"));
         }
 
-        private const string Passenger = @"
-new cam Camera
-tag cam MainCamera
-new truck RCC_CarControllerV3 BoxCollider
-tag truck Player
-new truck/sensor BoxCollider
-tag truck/sensor Player2
-set GAME.PLAYER truck
+        private const string Passenger = Truck + @"
 set GAME.PLAYER_MONEY 1000
 new Canvas/EVENTS/ENGINE_STOP_PASSENGER
 new Canvas/EVENTS/PASSENGER_SERVICE
