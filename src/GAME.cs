@@ -63,7 +63,7 @@ public class GAME : MonoBehaviour
 
     // Not saved by this class.
     /// <summary>
-    /// The player's truck.
+    /// The player's truck: the object tagged Player, taken in Awake.
     /// </summary>
     public static GameObject PLAYER;
     /// <summary>
@@ -85,6 +85,8 @@ public class GAME : MonoBehaviour
 
     void Awake()
     {
+        GAME.PLAYER = GameObject.FindWithTag("Player");
+
         // Defaults are the values a first launch writes.
         GAME.PLAYER_MONEY = PlayerPrefs.GetInt("PLAYER_MONEY", 2500);
         GAME.PLAYER_XP = PlayerPrefs.GetFloat("PLAYER_XP", 0f);

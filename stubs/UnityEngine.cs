@@ -248,6 +248,7 @@ namespace UnityEngine
             }
             return null;
         }
+        public static GameObject FindWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
             return EngineLoop.objects.Where(g => g.activeInHierarchy && g.tag == tag).ToArray();

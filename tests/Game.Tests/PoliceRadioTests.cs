@@ -4,7 +4,7 @@ namespace Game.Tests
 {
     public class PoliceRadioTests
     {
-        // The truck, tagged Player, with a Player2 sensor in front, as GAME.PLAYER.
+        // The truck, tagged Player for GAME to take, with a Player2 sensor in front.
         private const string Truck = @"
 new cam Camera CC_HueSaturationValue
 tag cam MainCamera
@@ -12,7 +12,7 @@ new truck RCC_CarControllerV3 BoxCollider
 tag truck Player
 new truck/sensor BoxCollider
 tag truck/sensor Player2
-set GAME.PLAYER truck
+new game GAME
 ";
         // The UI the patrol finds by path with its screens hidden, a patrol template kept out of the scene, and a police
         // post that spawns it.

@@ -5,7 +5,7 @@ namespace Game.Tests
     public class SmallBehaviourTests
     {
         private const string Truck = "new cam Camera\ntag cam MainCamera\nnew truck Rigidbody BoxCollider\ntag truck Player\n"
-            + "new truck2 BoxCollider\ntag truck2 Player2\nset GAME.PLAYER truck\n";
+            + "new truck2 BoxCollider\ntag truck2 Player2\nnew game GAME\n";
 
         private static void Clean(Scene s)
         {
