@@ -116,6 +116,9 @@ public class HILL_MANAGER : MonoBehaviour {
     /// Everything is hidden first so only season 1's panel, or the locked panel, ends up visible.
     /// </summary>
     void Start() {
+        SCORES_SEASON_1 = 0;
+        SCORES_SEASON_2 = 0;
+        SCORES_SEASON_3 = 0;
         SEASON1.SetActive(false);
         SEASON2.SetActive(false);
         SEASON3.SetActive(false);

@@ -158,7 +158,10 @@ public class MAP_CHANGER : MonoBehaviour
         USHANKA.SetActive(false);
         CURRENT_MAP_SNOW = false;
        
-        SceneManager.UnloadSceneAsync("SNOW_ISLAND");
+        if (SceneManager.GetSceneByName("SNOW_ISLAND").isLoaded)
+        {
+            SceneManager.UnloadSceneAsync("SNOW_ISLAND");
+        }
        
         AIR_LINERS.SetActive(true);
         // Fixed summer spawn point, facing yaw 183.2.
@@ -255,7 +258,10 @@ public class MAP_CHANGER : MonoBehaviour
         // Set before the load starts so Update's snow ambient override applies from the next
         // frame.
         CURRENT_MAP_SNOW = true;
-        SceneManager.LoadSceneAsync("SNOW_ISLAND", LoadSceneMode.Additive);
+        if (!SceneManager.GetSceneByName("SNOW_ISLAND").isLoaded)
+        {
+            SceneManager.LoadSceneAsync("SNOW_ISLAND", LoadSceneMode.Additive);
+        }
         AIR_LINERS.SetActive(false);
         // Fixed snow spawn point, facing yaw 4.768.
         ZIL130.gameObject.transform.position = new Vector3(5555.39f, 11f, 1734.24f);

@@ -3037,8 +3037,7 @@ public class MENU_MANAGER : MonoBehaviour
     /// </summary>
     private void APPLY_KUBOK()
     {
-        // Only these four modes are cleared here. HILL_MANAGER season scores are cleared in Awake
-        // and CLOSE_KUBOK.
+        // All five modes are cleared here, hill included, so an awarded score cannot award again.
         PARKING_MANAGER.SCORES_SEASON_1 = 0;
         PARKING_MANAGER.SCORES_SEASON_2 = 0;
         PARKING_MANAGER.SCORES_SEASON_3 = 0;
@@ -3051,6 +3050,9 @@ public class MENU_MANAGER : MonoBehaviour
         RALLY_MANAGER.SCORES_SEASON_1 = 0;
         RALLY_MANAGER.SCORES_SEASON_2 = 0;
         RALLY_MANAGER.SCORES_SEASON_3 = 0;
+        HILL_MANAGER.SCORES_SEASON_1 = 0;
+        HILL_MANAGER.SCORES_SEASON_2 = 0;
+        HILL_MANAGER.SCORES_SEASON_3 = 0;
         // Destroy is deferred to the end of the frame, and this array is collected before any
         // spawn, so the cups created below are never caught by this pass. The prefabs must carry
         // the KUBOK tag for the next call to remove them; otherwise each call adds another copy to

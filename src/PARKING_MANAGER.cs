@@ -138,7 +138,11 @@ public class PARKING_MANAGER : MonoBehaviour
     private void Start()
     {
         // Everything starts hidden. SetActive(true) on an already active object does not fire
-        // OnEnable, so this makes OPEN_SEASON's activation of season 1 a real one.
+        // OnEnable, so this makes OPEN_SEASON's activation of season 1 a real one. The totals are
+        // zeroed, as in NEXT, so that activation counts each medal once.
+        PARKING_MANAGER.SCORES_SEASON_1 = 0;
+        PARKING_MANAGER.SCORES_SEASON_2 = 0;
+        PARKING_MANAGER.SCORES_SEASON_3 = 0;
         this.SEASON1.SetActive(false);
         this.SEASON2.SetActive(false);
         this.SEASON3.SetActive(false);

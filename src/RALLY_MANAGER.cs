@@ -115,6 +115,9 @@ public class RALLY_MANAGER : MonoBehaviour
   /// Hides every panel, then opens season 1.
   /// </summary>
   void Start () {
+    SCORES_SEASON_1 = 0;
+    SCORES_SEASON_2 = 0;
+    SCORES_SEASON_3 = 0;
     SEASON1.SetActive (false);
     SEASON2.SetActive (false);
     SEASON3.SetActive (false);

@@ -15,11 +15,13 @@ namespace Game.Tests
         [Fact]
         public void ParkingSeasonPageSumsMedalsAndLocksTheNextSeason()
         {
+            // A total left from an earlier visit to the menu counts for nothing.
             var s = Scene.Run(@"
 set prefs.PARKING1 1
 set prefs.PARKING_MEDAL1 1
 set prefs.PARKING_MEDAL2 3
 set prefs.PARKING_MEDAL20 4
+set PARKING_MANAGER.SCORES_SEASON_1 25
 new cam Camera
 tag cam MainCamera
 new page PARKING_MANAGER
@@ -76,6 +78,7 @@ call page.SEASON1/level1.PARKING_LEVELS.LOAD_LEVEL");
             var s = Scene.Run(Cam + "set prefs.HILL1 2\nset prefs.HILL3 1\nset prefs.HILL21 1\nnew page HILL_MANAGER\n"
                 + Level("SEASON1/level1", "HILL_LEVELS", "ID_ 1", "Image") + Level("SEASON1/level3", "HILL_LEVELS", "ID_ 3", "Image")
                 + Level("SEASON1/level4", "HILL_LEVELS", "ID_ 4", "Image") + @"
+set HILL_MANAGER.SCORES_SEASON_1 40
 set page.SEASON1/level1.HILL_LEVELS.TIME 7
 set page.SEASON1/level1.HILL_LEVELS.TIME_ 120
 frames 1");
@@ -108,7 +111,7 @@ active page.SEASON3 false
         public void RallySeasonsSumMedalsLockSeasonThreeAndLoadTheRally()
         {
             var s = Scene.Run(RallyPage + Level("SEASON1/level0", "RALLY_LEVELS", "ID 0") + Level("SEASON1/level1", "RALLY_LEVELS", "ID 1")
-                + "set page.SEASON1/level0.RALLY_LEVELS.GOLD_TIME_ 90\nframes 1");
+                + "set page.SEASON1/level0.RALLY_LEVELS.GOLD_TIME_ 90\nset RALLY_MANAGER.SCORES_SEASON_1 30\nframes 1");
             Assert.Equal("\" 18 scores\"", s.Print("page.RALLY_MANAGER.SCORES_SEASON1.text"));
             Assert.Equal("level1.SILVER", s.Print("page.SEASON1/level1.RALLY_LEVELS.MEDAL.sprite"));
             Assert.Equal("false", s.Print("page.SEASON1/level1.Button.interactable"));
