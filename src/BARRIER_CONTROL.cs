@@ -75,7 +75,7 @@ public class BARRIER_CONTROL : MonoBehaviour
 		yield return new WaitForSecondsRealtime(3f);
 		BARRIER_CONTROL.BARRIER_ = 0;
 		this.STATUS = 0;
-		if (this.SND_CLOSE != null)
+		if (this.SND_CLOSE != null && !this.IS_WASHDOOR)
 		{
 			AudioSource.PlayClipAtPoint(this.SND_CLOSE, Camera.main.transform.position);
 		}

@@ -11,8 +11,8 @@ public class NIGHTMODE_AIZIL : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// In career mode the hour comes from the game clock; otherwise SKY_TIME keeps its existing
-		// value.
+		// In career mode the hour comes from the game clock, here and in Update; otherwise SKY_TIME
+		// keeps its existing value.
 		if (CARRER)
 		{
 			PARING_MANAGER.SKY_TIME = TOD_Time.GAME_HOUR;
@@ -32,6 +32,10 @@ public class NIGHTMODE_AIZIL : MonoBehaviour {
 	void Update () {
 		if(Time.frameCount%300== 0 )
         {
+		if (CARRER)
+		{
+			PARING_MANAGER.SKY_TIME = TOD_Time.GAME_HOUR;
+		}
 		if (PARING_MANAGER.SKY_TIME > 5 && PARING_MANAGER.SKY_TIME < 19)
 		{
 			FARA.SetActive(false);

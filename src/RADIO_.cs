@@ -167,6 +167,10 @@ public class RADIO_ : MonoBehaviour {
     ONLINE_BUTTON_NEXT.SetActive(true);
     ONLINE_BUTTON_PREV.SetActive(true);
 
+    Player.OnPlaybackEnd -= this.onPlaybackEnd;
+    Player.OnBufferingProgressUpdate -= this.onBufferingProgressUpdate;
+    Player.OnRecordChange -= this.onRecordChange;
+    Player.OnRecordPlayTimeUpdate -= this.onRecordPlayTimeUpdate;
     Player.OnPlaybackEnd += this.onPlaybackEnd;
     Player.OnBufferingProgressUpdate += this.onBufferingProgressUpdate;
     Player.OnRecordChange += this.onRecordChange;
@@ -227,6 +231,10 @@ public class RADIO_ : MonoBehaviour {
 
       // Handlers are subscribed here only while nothing is streaming.
       if (ONLINE_BUTTON_PLAY.activeInHierarchy) {
+        Player.OnPlaybackEnd -= this.onPlaybackEnd;
+        Player.OnBufferingProgressUpdate -= this.onBufferingProgressUpdate;
+        Player.OnRecordChange -= this.onRecordChange;
+        Player.OnRecordPlayTimeUpdate -= this.onRecordPlayTimeUpdate;
         Player.OnPlaybackEnd += this.onPlaybackEnd;
         Player.OnBufferingProgressUpdate += this.onBufferingProgressUpdate;
         Player.OnRecordChange += this.onRecordChange;
@@ -533,7 +541,9 @@ public class RADIO_ : MonoBehaviour {
             SONG_FM.GetComponent<Text>().text = "MP3 Player";
           }
           
-          SONG_HENRE.GetComponent<Text>().text = string.Empty;
+          if (MusicPlayer.alert != 1) {
+            SONG_HENRE.GetComponent<Text>().text = string.Empty;
+          }
           SONG_IMAGE.GetComponent<Image>().sprite = MY_IMG;
       }
 

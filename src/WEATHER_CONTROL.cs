@@ -262,7 +262,7 @@ public class WEATHER_CONTROL : MonoBehaviour {
                 //ВЕЧЕР
                 if (TOD_Time.GAME_HOUR > 17)
                 {
-                    CURRENT_TEMPERATURE = UnityEngine.Random.Range(12, 18);
+                    TARGET_TEMPERATURE = UnityEngine.Random.Range(12, 18);
                 }
             }
 
@@ -423,7 +423,7 @@ public class WEATHER_CONTROL : MonoBehaviour {
                 //ВЕЧЕР
                 if (TOD_Time.GAME_HOUR > 17)
                 {
-                    CURRENT_TEMPERATURE = UnityEngine.Random.Range(-20, -30);
+                    TARGET_TEMPERATURE = UnityEngine.Random.Range(-20, -30);
                 }
             }
 
@@ -453,7 +453,7 @@ public class WEATHER_CONTROL : MonoBehaviour {
                 //ВЕЧЕР
                 if (TOD_Time.GAME_HOUR > 17)
                 {
-                    CURRENT_TEMPERATURE = UnityEngine.Random.Range(-15, -25);
+                    TARGET_TEMPERATURE = UnityEngine.Random.Range(-15, -25);
                 }
             }
             //--------------------//
@@ -1167,6 +1167,7 @@ public class WEATHER_CONTROL : MonoBehaviour {
         RAIN_FX.GetComponent<AudioSource>().volume = 0;
         RAIN_FX.SetActive(false);
         SNOW_FX.SetActive(false);
+        SNOW_FX2.SetActive(false);
         WEATHER_TIMER = UnityEngine.Random.Range(30, 50);
         WEATHER_SELECT = 0;
         RAIN_ENABLE = 0;
@@ -1240,13 +1241,13 @@ public class WEATHER_CONTROL : MonoBehaviour {
             if (PlayerPrefs.GetInt("BRAKE_LEVEL") == 1) { PLAYER.gameObject.GetComponent<RCC_CarControllerV3>().brake = 8000; }
             if (PlayerPrefs.GetInt("BRAKE_LEVEL") == 2) { PLAYER.gameObject.GetComponent<RCC_CarControllerV3>().brake = 10000; }
             if (PlayerPrefs.GetInt("BRAKE_LEVEL") == 3) { PLAYER.gameObject.GetComponent<RCC_CarControllerV3>().brake = 15000; }
-            if (PlayerPrefs.GetInt("BRAKE_LEVEL") == 4) { PLAYER.gameObject.GetComponent<RCC_CarControllerV3>().brake = 20000; }
+            if (PlayerPrefs.GetInt("BRAKE_LEVEL") == 4) { PLAYER.gameObject.GetComponent<RCC_CarControllerV3>().brake = 25000; }
 
             if (PlayerPrefs.GetInt("CONTROL_LEVEL") == 0) { PLAYER.gameObject.GetComponent<RCC_CarControllerV3>().steeringHelper = false; }
             if (PlayerPrefs.GetInt("CONTROL_LEVEL") == 1) { PLAYER.gameObject.GetComponent<RCC_CarControllerV3>().steeringHelper = true; PLAYER.gameObject.GetComponent<RCC_CarControllerV3>().steerHelperStrength = 0.1f; }
             if (PlayerPrefs.GetInt("CONTROL_LEVEL") == 2) { PLAYER.gameObject.GetComponent<RCC_CarControllerV3>().steeringHelper = true; PLAYER.gameObject.GetComponent<RCC_CarControllerV3>().steerHelperStrength = 0.3f; }
-            if (PlayerPrefs.GetInt("CONTROL_LEVEL") == 3) { PLAYER.gameObject.GetComponent<RCC_CarControllerV3>().steeringHelper = true; PLAYER.gameObject.GetComponent<RCC_CarControllerV3>().steerHelperStrength = 0.4f; }
-            if (PlayerPrefs.GetInt("CONTROL_LEVEL") == 4) { PLAYER.gameObject.GetComponent<RCC_CarControllerV3>().steeringHelper = true; PLAYER.gameObject.GetComponent<RCC_CarControllerV3>().steerHelperStrength = 0.5f;}
+            if (PlayerPrefs.GetInt("CONTROL_LEVEL") == 3) { PLAYER.gameObject.GetComponent<RCC_CarControllerV3>().steeringHelper = true; PLAYER.gameObject.GetComponent<RCC_CarControllerV3>().steerHelperStrength = 0.5f; }
+            if (PlayerPrefs.GetInt("CONTROL_LEVEL") == 4) { PLAYER.gameObject.GetComponent<RCC_CarControllerV3>().steeringHelper = true; PLAYER.gameObject.GetComponent<RCC_CarControllerV3>().steerHelperStrength = 0.7f;}
 
             if (PlayerPrefs.GetInt("AERO_LEVEL") == 0) { PLAYER.gameObject.GetComponent<RCC_CarControllerV3>().maxspeed = 65; }
             if (PlayerPrefs.GetInt("AERO_LEVEL") == 1) { PLAYER.gameObject.GetComponent<RCC_CarControllerV3>().maxspeed = 70; }
@@ -1913,7 +1914,7 @@ public class WEATHER_CONTROL : MonoBehaviour {
                 // The bolt is placed once per strike, within -120..119 units of the player on x
                 // and z. Its height is 22 above the terrain sampled under this object's position.
                 THUNDER_BOLT.transform.position = new Vector3((PLAYER.transform.position.x + UnityEngine.Random.Range(-120, 120)), y_terr + 22, (PLAYER.transform.position.z + UnityEngine.Random.Range(-120, 120)));
-                THUNDER_BOLT.transform.rotation = Quaternion.Euler(0, Camera.main.transform.rotation.y + 90, 0);
+                THUNDER_BOLT.transform.rotation = Quaternion.Euler(0, Camera.main.transform.eulerAngles.y + 90, 0);
                 THUNDER_BOLT.SetActive(true);
             }
             //------//

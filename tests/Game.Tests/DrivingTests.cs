@@ -207,9 +207,9 @@ frames 1
             Assert.Equal("false", s.Print("river.WATER_FX1.ParticleEmitter.emit"));
             s.Do("set truck.transform.localPosition.y 28.6\nstay river truck");
             Assert.Equal("0", s.Print("WEATHER_CONTROL.WATER_LEVEL_"));
-            // With the engine stopped deep in the water, the level stays at the zone's 1.
+            // With the engine stopped deep in the water there is no level: 1 and 2 need it running.
             s.Do("set truck.transform.localPosition.y 27\nset truck.RCC_CarControllerV3.engineRunning false\nstay river truck");
-            Assert.Equal("1", s.Print("WEATHER_CONTROL.WATER_LEVEL_"));
+            Assert.Equal("0", s.Print("WEATHER_CONTROL.WATER_LEVEL_"));
         }
 
         private const string Lights = @"
@@ -232,6 +232,7 @@ new truck NIGHTMODE_AIZIL
             Assert.Equal("true", s.Print("holder/birds.AudioSource.mute"));
             s.Do("set TOD_Time.GAME_HOUR 10\nframes 598");
             Assert.Equal("lamp.light (inactive)", s.Print("lamp.light"));
+            Assert.Equal("truck.FARA (inactive)", s.Print("truck.FARA"));
             Assert.Equal("true", s.Print("holder/birds.AudioSource.mute"));
             s.Do("frames 1");
             Assert.Equal("false", s.Print("holder/birds.AudioSource.mute"));
