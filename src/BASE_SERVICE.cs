@@ -428,8 +428,9 @@ public class BASE_SERVICE : MonoBehaviour {
         player.transform.eulerAngles = new Vector3(0, 449.427f, 0);
       }
 
-     // SET_DESTANATION reads MAFIA_CARGO_, so it must run before that flag is cleared below.
-     // Otherwise a pending mafia origin would be replaced by this base's name.
+     // An ordinary cargo starts at this base, so a pending mafia deal is dropped before
+     // SET_DESTANATION, which would otherwise name the mafia place.
+     CARGO_MODE.MAFIA_CARGO_ = false;
      SET_DESTANATION();
 
      GameObject[] itemsss = GameObject.FindGameObjectsWithTag("ITEM"); 

@@ -577,16 +577,16 @@ public class COMPANY_SERVICE : MonoBehaviour {
 
 	/// <summary>
 	/// Runs every physics step while a collider is inside. Only the Player tag turns the four
-	/// markers translucent green.
+	/// markers translucent green, or red during a police chase.
 	/// </summary>
 	void OnTriggerStay(Collider car)
 	{
 		if (car.gameObject.tag == "Player") {
 			if (DPS_PATRUL.CHASE == true) {
-				SPR1.GetComponent<SpriteRenderer>().color = new Color(0, 1, 0, 0.6f);
-				SPR2.GetComponent<SpriteRenderer>().color = new Color(0, 1, 0, 0.6f);
-				gameObject.GetComponent<SpriteRenderer>().color = new Color(0, 1, 0, 0.6f);
-				SPR3.GetComponent<SpriteRenderer>().color = new Color(0, 1, 0, 0.6f);
+				SPR1.GetComponent<SpriteRenderer>().color = new Color(1, 0, 0, 0.6f);
+				SPR2.GetComponent<SpriteRenderer>().color = new Color(1, 0, 0, 0.6f);
+				gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 0, 0, 0.6f);
+				SPR3.GetComponent<SpriteRenderer>().color = new Color(1, 0, 0, 0.6f);
 			} else {
 				SPR1.GetComponent<SpriteRenderer>().color = new Color(0, 1, 0, 0.6f);
 				SPR2.GetComponent<SpriteRenderer>().color = new Color(0, 1, 0, 0.6f);
@@ -604,13 +604,12 @@ public class COMPANY_SERVICE : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// V_COMPANY is reset when any collider leaves, not only the player. This re-arms the stop
-	/// prompt for the next visit.
+	/// V_COMPANY is reset when the player leaves. This re-arms the stop prompt for the next visit.
 	/// </summary>
 	void OnTriggerExit(Collider car)
 	{
-		V_COMPANY = 0;
 		if (car.gameObject.tag == "Player") {
+			V_COMPANY = 0;
 			// The markers are restored and the prompt is hidden only when the Player-tagged
 			// collider exits.
 			SPR1.GetComponent<SpriteRenderer>().color = new Color(255, 255, 255, 0.9f);

@@ -50,9 +50,8 @@ public class DPS_SERVICE : MonoBehaviour {
 	}
 
 	void OnTriggerExit (Collider car) {
-		// This reset runs for any collider that leaves, not only the player's.
-		DPS_SERVICE_.V_DPS = 0;
 		if (car.gameObject.tag == "Player") {
+			DPS_SERVICE_.V_DPS = 0;
 			SPR1.gameObject.GetComponent<SpriteRenderer> ().color = new Color (255, 255, 255, 0.9f);
 			SPR2.gameObject.GetComponent<SpriteRenderer> ().color = new Color (255, 255, 255, 0.9f);
 			this.gameObject.GetComponent<SpriteRenderer> ().color = new Color (255, 255, 255, 0.9f);

@@ -20,8 +20,8 @@ public class HOUSE_SERVICE : MonoBehaviour
     public int CURRENT_ARENDA;
     public string CURRENT_TYPE;
     /// <summary>
-    /// V_HOUSE is 1 while a house screen is open. That suppresses the stop-engine prompt until a
-    /// collider leaves a house trigger.
+    /// V_HOUSE is 1 while a house screen is open. That suppresses the stop-engine prompt until the
+    /// player leaves a house trigger.
     /// </summary>
     public static int V_HOUSE;
     public static bool NEW_DAY;
@@ -149,10 +149,10 @@ public class HOUSE_SERVICE : MonoBehaviour
             CURRENT_HOUSE_COST = CURRENT_PRICE;
             if (DPS_PATRUL.CHASE)
             {
-                SPR1.gameObject.GetComponent<SpriteRenderer>().color = new Color(0, 1, 0, 0.6f);
-                SPR2.gameObject.GetComponent<SpriteRenderer>().color = new Color(0, 1, 0, 0.6f);
-                this.gameObject.GetComponent<SpriteRenderer>().color = new Color(0, 1, 0, 0.6f);
-                SPR3.gameObject.GetComponent<SpriteRenderer>().color = new Color(0, 1, 0, 0.6f);
+                SPR1.gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 0, 0, 0.6f);
+                SPR2.gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 0, 0, 0.6f);
+                this.gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 0, 0, 0.6f);
+                SPR3.gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 0, 0, 0.6f);
             }
             else
             {
@@ -224,10 +224,9 @@ public class HOUSE_SERVICE : MonoBehaviour
     }
     void OnTriggerExit(Collider car)
     {
-        // Cleared for any collider that leaves, not only the player.
-        V_HOUSE = 0;
         if (car.gameObject.tag == "Player")
         {
+            V_HOUSE = 0;
             read_info = false;
             SPR1.gameObject.GetComponent<SpriteRenderer>().color = new Color(255, 255, 255, 0.9f);
             SPR2.gameObject.GetComponent<SpriteRenderer>().color = new Color(255, 255, 255, 0.9f);

@@ -182,9 +182,18 @@ public void  DRIVER_RECTRUIT ()
 	public void SEARCH_  ()
 	{
 
-		// Clears the previous candidate and its cost before a new search starts.
+		// Clears the previous candidate and its cost before a new search starts; only a finished
+		// search enables the recruit button again.
 		RECRUIT_COST = 0;
+		RECRUIT_BUTTON.interactable = false;
+		if (GAME.LANGUAGE == "RUSSIAN")
+		{
 		RECRUIT.text = ""+RECRUIT_COST+" Руб";
+		}
+		else
+		{
+		RECRUIT.text = ""+RECRUIT_COST+" Rub";
+		}
 		DRIVER_UI.SetActive(false);
 		search_time = 0;
 		STATUS_IMG.fillAmount = 0;
@@ -570,7 +579,7 @@ void DRIVER_SEARCH  ()
 		else
 		{
 			DRIVER_AGE.text = dr_rnd2+ " years";
-			if (dr_rnd3 < 6)
+			if (dr_rnd3 < 2)
 			{
 			DRIVER_XP.text = dr_rnd3+ " year";
 			}
@@ -611,10 +620,10 @@ void DRIVER_SEARCH  ()
 
 				if (DPS_PATRUL.CHASE)
 				{
-				SPR1.gameObject.GetComponent<SpriteRenderer> ().color = new Color(0, 1, 0, 0.6f);
-				SPR2.gameObject.GetComponent<SpriteRenderer> ().color = new Color(0, 1, 0, 0.6f);
-				gameObject.GetComponent<SpriteRenderer> ().color = new Color(0, 1, 0, 0.6f);
-				SPR3.gameObject.GetComponent<SpriteRenderer> ().color = new Color(0, 1, 0, 0.6f);
+				SPR1.gameObject.GetComponent<SpriteRenderer> ().color = new Color(1, 0, 0, 0.6f);
+				SPR2.gameObject.GetComponent<SpriteRenderer> ().color = new Color(1, 0, 0, 0.6f);
+				gameObject.GetComponent<SpriteRenderer> ().color = new Color(1, 0, 0, 0.6f);
+				SPR3.gameObject.GetComponent<SpriteRenderer> ().color = new Color(1, 0, 0, 0.6f);
 				}
 				else
 				{
@@ -637,9 +646,9 @@ void DRIVER_SEARCH  ()
 		} 
 
 	void  OnTriggerExit ( Collider car  ){
-		// Reset to 0 on exit so the prompt can show on the next visit.
-		V_OFFICE = 0;
 			if (car.gameObject.tag == "Player") {
+				// Reset to 0 when the player leaves so the prompt can show on the next visit.
+				V_OFFICE = 0;
 				SPR1.gameObject.GetComponent<SpriteRenderer> ().color = new Color(255, 255, 255, 0.9f);
 				SPR2.gameObject.GetComponent<SpriteRenderer> ().color = new Color(255, 255, 255, 0.9f);
 				gameObject.GetComponent<SpriteRenderer> ().color = new Color(255, 255, 255, 0.9f);

@@ -17,8 +17,8 @@ public class PAROM_SERVICE: MonoBehaviour
     public GameObject SPR3;
     public GameObject player;
     /// <summary>
-    /// Set to 1 while the ferry dialog is open. It suppresses the stop-engine prompt until a
-    /// collider leaves the trigger.
+    /// Set to 1 while the ferry dialog is open. It suppresses the stop-engine prompt until the
+    /// player leaves the trigger.
     /// </summary>
     public static int V_PAROM;
     public GameObject UI_STOP_ENGINE;
@@ -98,6 +98,11 @@ public class PAROM_SERVICE: MonoBehaviour
         {
             base.StartCoroutine(this.SHOW());
         }
+        else
+        {
+            // SHOW shows no ad in the premium version, but it still ends the loading screen.
+            base.StartCoroutine(this.SHOW());
+        }
     }
 
     /// <summary>
@@ -161,10 +166,10 @@ public class PAROM_SERVICE: MonoBehaviour
         {
             if (DPS_PATRUL.CHASE)
             {
-                this.SPR1.gameObject.GetComponent<SpriteRenderer>().color = new Color(0f, 1f, 0f, 0.6f);
-                this.SPR2.gameObject.GetComponent<SpriteRenderer>().color = new Color(0f, 1f, 0f, 0.6f);
-                base.gameObject.GetComponent<SpriteRenderer>().color = new Color(0f, 1f, 0f, 0.6f);
-                this.SPR3.gameObject.GetComponent<SpriteRenderer>().color = new Color(0f, 1f, 0f, 0.6f);
+                this.SPR1.gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 0f, 0f, 0.6f);
+                this.SPR2.gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 0f, 0f, 0.6f);
+                base.gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 0f, 0f, 0.6f);
+                this.SPR3.gameObject.GetComponent<SpriteRenderer>().color = new Color(1f, 0f, 0f, 0.6f);
             }
             else
             {
@@ -189,10 +194,9 @@ public class PAROM_SERVICE: MonoBehaviour
 
     private void OnTriggerExit(Collider car)
     {
-        // Reset whenever any collider leaves, not only the player.
-        PAROM_SERVICE.V_PAROM = 0;
         if (car.gameObject.tag == "Player")
         {
+            PAROM_SERVICE.V_PAROM = 0;
             this.SPR1.gameObject.GetComponent<SpriteRenderer>().color = new Color(255f, 255f, 255f, 0.9f);
             this.SPR2.gameObject.GetComponent<SpriteRenderer>().color = new Color(255f, 255f, 255f, 0.9f);
             base.gameObject.GetComponent<SpriteRenderer>().color = new Color(255f, 255f, 255f, 0.9f);

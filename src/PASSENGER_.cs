@@ -19,8 +19,8 @@ public class PASSENGER_ : MonoBehaviour
     private void Awake()
     {
         this.player = GAME.PLAYER;
-        // GameObject.Find returns only active objects, so these canvas paths must be active when
-        // the passenger spawns.
+        // GameObject.Find needs the path's first object (Canvas) active; the rest of the path is
+        // followed active or not, so a hidden prompt is still found.
         this.UI_STOP_ENGINE = GameObject.Find("Canvas/EVENTS/ENGINE_STOP_PASSENGER");
         this.PASSENGER_UI = GameObject.Find("Canvas/EVENTS/PASSENGER_SERVICE");
     }
@@ -59,10 +59,9 @@ public class PASSENGER_ : MonoBehaviour
 
     private void OnTriggerExit(Collider car)
     {
-        // Reset whenever any collider leaves, not only the player.
-        PASSENGER_SERVICE.V_PASSENGER = 0;
         if (car.gameObject.tag == "Player")
         {
+            PASSENGER_SERVICE.V_PASSENGER = 0;
             this.SPR1.gameObject.GetComponent<SpriteRenderer>().color = new Color(255f, 255f, 255f, 0.9f);
             this.SPR2.gameObject.GetComponent<SpriteRenderer>().color = new Color(255f, 255f, 255f, 0.9f);
             base.gameObject.GetComponent<SpriteRenderer>().color = new Color(255f, 255f, 255f, 0.9f);

@@ -392,15 +392,14 @@ public class SLEEP_SERVICE : MonoBehaviour
         }
     }
     /// <summary>
-    /// Leaving the zone clears the parked flag and the tick counter; these two resets run for any
-    /// collider, before the tag check.
+    /// The player leaving the zone clears the parked flag and the tick counter.
     /// </summary>
     private void OnTriggerExit(Collider car)
     {
-        V_STOYANKE = 0;
-        SLEEP = -1;
         if (car.gameObject.tag == "Player")
         {
+            V_STOYANKE = 0;
+            SLEEP = -1;
             SPR1.gameObject.GetComponent<SpriteRenderer>().color = new Color(255, 255, 255, 0.9f);
             SPR2.gameObject.GetComponent<SpriteRenderer>().color = new Color(255, 255, 255, 0.9f);
             gameObject.GetComponent<SpriteRenderer>().color = new Color(255, 255, 255, 0.9f);

@@ -70,10 +70,10 @@ if (car.gameObject.tag == "Player")
 {
 if (DPS_PATRUL.CHASE == true)
 {
-SPR1.gameObject.GetComponent<SpriteRenderer>().color = new Color (0f, 1f, 0f, 0.6f);
-SPR2.gameObject.GetComponent<SpriteRenderer>().color = new Color (0f, 1f, 0f, 0.6f);
-this.gameObject.GetComponent<SpriteRenderer>().color = new Color (0f, 1f, 0f, 0.6f);
-SPR3.gameObject.GetComponent<SpriteRenderer>().color = new Color (0f, 1f, 0f, 0.6f);
+SPR1.gameObject.GetComponent<SpriteRenderer>().color = new Color (1f, 0f, 0f, 0.6f);
+SPR2.gameObject.GetComponent<SpriteRenderer>().color = new Color (1f, 0f, 0f, 0.6f);
+this.gameObject.GetComponent<SpriteRenderer>().color = new Color (1f, 0f, 0f, 0.6f);
+SPR3.gameObject.GetComponent<SpriteRenderer>().color = new Color (1f, 0f, 0f, 0.6f);
 }
 else
 {
@@ -120,10 +120,9 @@ UI_STOP_ENGINE.SetActive(false);
 
 void OnTriggerExit (Collider car)
 {
-// Reset for any collider leaving, before the tag check.
-V_WASH = 0;
 if (car.gameObject.tag == "Player")
     {
+V_WASH = 0;
 SPR1.gameObject.GetComponent<SpriteRenderer>().color = new Color (255f, 255f, 255f, 0.9f);
 SPR2.gameObject.GetComponent<SpriteRenderer>().color = new Color (255f, 255f, 255f, 0.9f);
 this.gameObject.GetComponent<SpriteRenderer>().color = new Color (255f, 255f, 255f, 0.9f);

@@ -178,6 +178,17 @@ call comp.COMPANY_SERVICE.DRIVERS_OPEN");
         }
 
         [Fact]
+        public void JobCentreNewSearchLocksTheHireAndPassingTrafficLeavesTheOfficeOpen()
+        {
+            var s = Scene.Run(Office() + "new traffic BoxCollider\ncall office.OFFICE_SERVICE.SEARCH_\nexit office traffic\nstay office truck");
+            Assert.Equal("false", s.Print("office.OFFICE_SERVICE.RECRUIT_BUTTON.interactable"));
+            Assert.Equal("office.UI_STOP_ENGINE (inactive)", s.Print("office.UI_STOP_ENGINE"));
+            s.Do("seconds 3.5");
+            Assert.Equal("\"Waiting\"", s.Print("office.OFFICE_SERVICE.STATUS.text"));
+            Assert.Equal("true", s.Print("office.OFFICE_SERVICE.RECRUIT_BUTTON.interactable"));
+        }
+
+        [Fact]
         public void JobCentreHireNeedsMoneyAFreeLicenceAndACompany()
         {
             foreach (var lack in new[] { "prefs.PLAYER_MONEY 17823", "prefs.LICENSE 1", "prefs.COMPANY 0" })

@@ -166,6 +166,11 @@ stay place truck
             Assert.True(s.Printed("prefs.PLAYER_MONEY = 3000"));
             Assert.True(s.Printed("prefs.TUTORIAL_2 = 1"));
             Clean(s);
+            // The premium version shows no ad, and its loading screen ends as well.
+            s = Scene.Run("set MENU_MANAGER.PREMIUM_VERSION true\n" + Ferry +
+                "call ferry.PAROM_SERVICE.STOP_ENGINE\ncall ferry.PAROM_SERVICE.TRAVEL\nseconds 3\nframes 1");
+            Assert.Equal("ferry.BACKGR_LOADING (inactive)", s.Print("ferry.BACKGR_LOADING"));
+            Assert.DoesNotContain(s.Lines, l => l.StartsWith("[ad]"));
         }
 
         [Fact]
