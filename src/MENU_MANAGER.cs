@@ -539,10 +539,9 @@ public class MENU_MANAGER : MonoBehaviour
         // Read before the default block below writes FIRST_LAUNCH. This local copy decides which
         // branch runs.
         FIRST_MENU = PlayerPrefs.GetInt("FIRST_LAUNCH");
-        int num = PlayerPrefs.GetInt("FIRST_LAUNCH_9");
         // Runs once per save. It resets the map choice, the tutorial step, the region flags and
         // the 25 puzzle parts.
-        if (num == 0)
+        if (PlayerPrefs.GetInt("FIRST_LAUNCH_9") == 0)
         {
             PlayerPrefs.SetInt("CURRENT_MAP", 0);
             PlayerPrefs.SetInt("TUTORIAL_2", 0);
@@ -594,16 +593,14 @@ public class MENU_MANAGER : MonoBehaviour
         }
         // Turns weather effects on once per save. The flag then stays 1, so a later choice by the
         // player is not overwritten here.
-        int num2 = PlayerPrefs.GetInt("FIRST_LAUNCH_7");
-        if (num2 == 0)
+        if (PlayerPrefs.GetInt("FIRST_LAUNCH_7") == 0)
         {
             PlayerPrefs.SetInt("WEATHER_EFFECTS", 1);
             PlayerPrefs.SetInt("FIRST_LAUNCH_7", 1);
         }
         // Resets the 68 hill levels once and sets HILL0, HILL22 and HILL44 to 1. On a fresh
         // install, the default block below writes the same values again.
-        int num3 = PlayerPrefs.GetInt("FIRST_LAUNCH_8");
-        if (num3 == 0)
+        if (PlayerPrefs.GetInt("FIRST_LAUNCH_8") == 0)
         {
             for (int j = 0; j < 68; j++)
             {
