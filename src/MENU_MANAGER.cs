@@ -679,51 +679,51 @@ public class MENU_MANAGER : MonoBehaviour
             {
                 PlayerPrefs.SetInt("PARKING_REC" + n, 0);
             }
-            for (int num4 = 0; num4 < 64; num4++)
+            for (int i = 0; i < 64; i++)
             {
-                PlayerPrefs.SetInt("PARKING" + num4, 0);
+                PlayerPrefs.SetInt("PARKING" + i, 0);
             }
             // Three levels per mode start at 1: indices 0, 21 and 42 (0, 22 and 44 for hill).
             PlayerPrefs.SetInt("PARKING0", 1);
             PlayerPrefs.SetInt("PARKING21", 1);
             PlayerPrefs.SetInt("PARKING42", 1);
             // Every medal starts at 4. Racing unlocks once PARKING_MEDAL20 drops below this value.
-            for (int num5 = 0; num5 < 64; num5++)
+            for (int i = 0; i < 64; i++)
             {
-                PlayerPrefs.SetInt("PARKING_MEDAL" + num5, 4);
+                PlayerPrefs.SetInt("PARKING_MEDAL" + i, 4);
             }
-            for (int num6 = 0; num6 < 64; num6++)
+            for (int i = 0; i < 64; i++)
             {
-                PlayerPrefs.SetInt("TRAFFIC" + num6, 0);
+                PlayerPrefs.SetInt("TRAFFIC" + i, 0);
             }
             PlayerPrefs.SetInt("TRAFFIC0", 1);
             PlayerPrefs.SetInt("TRAFFIC21", 1);
             PlayerPrefs.SetInt("TRAFFIC42", 1);
-            for (int num7 = 0; num7 < 64; num7++)
+            for (int i = 0; i < 64; i++)
             {
-                PlayerPrefs.SetInt("RACING" + num7, 0);
+                PlayerPrefs.SetInt("RACING" + i, 0);
             }
             PlayerPrefs.SetInt("RACING0", 1);
             PlayerPrefs.SetInt("RACING21", 1);
             PlayerPrefs.SetInt("RACING42", 1);
-            for (int num8 = 0; num8 < 64; num8++)
+            for (int i = 0; i < 64; i++)
             {
-                PlayerPrefs.SetInt("RACING_MEDAL" + num8, 4);
+                PlayerPrefs.SetInt("RACING_MEDAL" + i, 4);
             }
-            for (int num9 = 0; num9 < 64; num9++)
+            for (int i = 0; i < 64; i++)
             {
-                PlayerPrefs.SetInt("RALLY" + num9, 0);
+                PlayerPrefs.SetInt("RALLY" + i, 0);
             }
             PlayerPrefs.SetInt("RALLY0", 1);
             PlayerPrefs.SetInt("RALLY21", 1);
             PlayerPrefs.SetInt("RALLY42", 1);
-            for (int num10 = 0; num10 < 64; num10++)
+            for (int i = 0; i < 64; i++)
             {
-                PlayerPrefs.SetInt("RALLY_MEDAL" + num10, 4);
+                PlayerPrefs.SetInt("RALLY_MEDAL" + i, 4);
             }
-            for (int num11 = 0; num11 < 68; num11++)
+            for (int i = 0; i < 68; i++)
             {
-                PlayerPrefs.SetInt("HILL" + num11, 0);
+                PlayerPrefs.SetInt("HILL" + i, 0);
             }
             PlayerPrefs.SetInt("HILL0", 1);
             PlayerPrefs.SetInt("HILL22", 1);
@@ -772,26 +772,26 @@ public class MENU_MANAGER : MonoBehaviour
             PlayerPrefs.SetInt("DRIVER_5_MONEY", 0);
             // CURRENT_SKIN starts at -1, outside the 0 to 29 range of the SKIN keys below.
             PlayerPrefs.SetInt("CURRENT_SKIN", -1);
-            for (int num12 = 0; num12 < 31; num12++)
+            for (int i = 0; i < 31; i++)
             {
-                PlayerPrefs.SetInt("ZADANIE_" + num12, 0);
+                PlayerPrefs.SetInt("ZADANIE_" + i, 0);
             }
             // Keys HOUSE_1 to HOUSE_9 and HOUSE_ARENDA1 to HOUSE_ARENDA9; both loops start at 1.
-            for (int num13 = 1; num13 < 10; num13++)
+            for (int i = 1; i < 10; i++)
             {
-                PlayerPrefs.SetInt("HOUSE_" + num13, 0);
+                PlayerPrefs.SetInt("HOUSE_" + i, 0);
             }
-            for (int num14 = 1; num14 < 10; num14++)
+            for (int i = 1; i < 10; i++)
             {
-                PlayerPrefs.SetInt("HOUSE_ARENDA" + num14, 0);
+                PlayerPrefs.SetInt("HOUSE_ARENDA" + i, 0);
             }
-            for (int num15 = 0; num15 < 30; num15++)
+            for (int i = 0; i < 30; i++)
             {
-                PlayerPrefs.SetInt("SKIN" + num15, 0);
+                PlayerPrefs.SetInt("SKIN" + i, 0);
             }
-            for (int num16 = 0; num16 < 23; num16++)
+            for (int i = 0; i < 23; i++)
             {
-                PlayerPrefs.SetInt("ITEM_" + num16, 0);
+                PlayerPrefs.SetInt("ITEM_" + i, 0);
             }
             PlayerPrefs.SetInt("GARAGE_DESIGN", 0);
             PlayerPrefs.SetInt("RACIA_INCOMING", 1);
