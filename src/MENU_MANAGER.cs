@@ -34,7 +34,7 @@ public class MENU_MANAGER : MonoBehaviour
     /// <summary>
     /// Number of puzzle parts counted as collected in OnEnable.
     /// </summary>
-    private int prt;
+    private int puzzle_parts;
     public GameObject FRAME;
     public Material ZIL_ALPHA;
     public Texture ZIL_ALPHA_NORM;
@@ -969,14 +969,13 @@ public class MENU_MANAGER : MonoBehaviour
         }
         // Counts puzzle parts saved as 1 among the 25 keys. FRAME turns on once the count reaches
         // 24, so it shows with 24 or 25 parts collected. Nothing here turns it off.
-        prt = 0;
-        for (int num17 = 0; num17 < 25; num17++)
+        puzzle_parts = 0;
+        for (int i = 0; i < 25; i++)
         {
-            int @int = PlayerPrefs.GetInt("PAZL_PART" + num17);
-            if (@int == 1)
+            if (PlayerPrefs.GetInt("PAZL_PART" + i) == 1)
             {
-                prt++;
-                if (prt == 24)
+                puzzle_parts++;
+                if (puzzle_parts == 24)
                 {
                     FRAME.SetActive(true);
                 }
