@@ -1705,9 +1705,7 @@ public class MENU_MANAGER : MonoBehaviour
     /// </summary>
     private void CAMERA_ANIM()
     {
-        bool flag = true;
-        // flag is always true, so the last test simply requires MAIN_MENU_UI to be active.
-        if (!HISTORY_UI.activeInHierarchy && !CAMERA_3.activeInHierarchy && !BLUR.enabled && !BLUR2.enabled && MAIN_MENU_UI.activeInHierarchy == flag)
+        if (!HISTORY_UI.activeInHierarchy && !CAMERA_3.activeInHierarchy && !BLUR.enabled && !BLUR2.enabled && MAIN_MENU_UI.activeInHierarchy)
         {
             change_camera_animation += Time.deltaTime;
         }
