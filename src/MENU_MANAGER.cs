@@ -3051,11 +3051,9 @@ public class MENU_MANAGER : MonoBehaviour
         // spawn, so the cups created below are never caught by this pass. The prefabs must carry
         // the KUBOK tag for the next call to remove them; otherwise each call adds another copy to
         // the shelf. FindGameObjectsWithTag skips inactive objects.
-        GameObject[] array = GameObject.FindGameObjectsWithTag("KUBOK");
-        GameObject[] array2 = array;
-        foreach (GameObject gameObject in array2)
+        foreach (GameObject kubok in GameObject.FindGameObjectsWithTag("KUBOK"))
         {
-            Destroy(gameObject);
+            Destroy(kubok);
         }
         // The three checks on one key are exclusive, so at most one prefab spawns per slot per
         // call.
@@ -3064,227 +3062,227 @@ public class MENU_MANAGER : MonoBehaviour
             // The placeholder is not re-enabled anywhere in this class, so once a cup exists the
             // slot stays hidden for the rest of the scene.
             PARKING_KUBOK[0].SetActive(false);
-            GameObject gameObject2 = Instantiate(BRONZE_KUBOK_PREFAB, PARKING_KUBOK[0].transform.position, PARKING_KUBOK[0].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, PARKING_KUBOK[0].transform.position, PARKING_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("PARKING_SEASON_1") == 2)
         {
             PARKING_KUBOK[0].SetActive(false);
-            GameObject @gameObject = Instantiate(SILVER_KUBOK_PREFAB, PARKING_KUBOK[0].transform.position, PARKING_KUBOK[0].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, PARKING_KUBOK[0].transform.position, PARKING_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("PARKING_SEASON_1") == 1)
         {
             PARKING_KUBOK[0].SetActive(false);
-            GameObject gameObject3 = Instantiate(GOLD_KUBOK_PREFAB, PARKING_KUBOK[0].transform.position, PARKING_KUBOK[0].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, PARKING_KUBOK[0].transform.position, PARKING_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("PARKING_SEASON_2") == 3)
         {
             PARKING_KUBOK[1].SetActive(false);
-            GameObject gameObject4 = Instantiate(BRONZE_KUBOK_PREFAB, PARKING_KUBOK[1].transform.position, PARKING_KUBOK[1].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, PARKING_KUBOK[1].transform.position, PARKING_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("PARKING_SEASON_2") == 2)
         {
             PARKING_KUBOK[1].SetActive(false);
-            GameObject gameObject5 = Instantiate(SILVER_KUBOK_PREFAB, PARKING_KUBOK[1].transform.position, PARKING_KUBOK[1].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, PARKING_KUBOK[1].transform.position, PARKING_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("PARKING_SEASON_2") == 1)
         {
             PARKING_KUBOK[1].SetActive(false);
-            GameObject gameObject6 = Instantiate(GOLD_KUBOK_PREFAB, PARKING_KUBOK[1].transform.position, PARKING_KUBOK[1].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, PARKING_KUBOK[1].transform.position, PARKING_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("PARKING_SEASON_3") == 3)
         {
             PARKING_KUBOK[2].SetActive(false);
-            GameObject gameObject7 = Instantiate(BRONZE_KUBOK_PREFAB, PARKING_KUBOK[2].transform.position, PARKING_KUBOK[2].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, PARKING_KUBOK[2].transform.position, PARKING_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("PARKING_SEASON_3") == 2)
         {
             PARKING_KUBOK[2].SetActive(false);
-            GameObject gameObject8 = Instantiate(SILVER_KUBOK_PREFAB, PARKING_KUBOK[2].transform.position, PARKING_KUBOK[2].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, PARKING_KUBOK[2].transform.position, PARKING_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("PARKING_SEASON_3") == 1)
         {
             PARKING_KUBOK[2].SetActive(false);
-            GameObject gameObject9 = Instantiate(GOLD_KUBOK_PREFAB, PARKING_KUBOK[2].transform.position, PARKING_KUBOK[2].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, PARKING_KUBOK[2].transform.position, PARKING_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RALLY_SEASON_1") == 3)
         {
             RALLY_KUBOK[0].SetActive(false);
-            GameObject gameObject10 = Instantiate(BRONZE_KUBOK_PREFAB, RALLY_KUBOK[0].transform.position, RALLY_KUBOK[0].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, RALLY_KUBOK[0].transform.position, RALLY_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RALLY_SEASON_1") == 2)
         {
             RALLY_KUBOK[0].SetActive(false);
-            GameObject gameObject11 = Instantiate(SILVER_KUBOK_PREFAB, RALLY_KUBOK[0].transform.position, RALLY_KUBOK[0].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, RALLY_KUBOK[0].transform.position, RALLY_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RALLY_SEASON_1") == 1)
         {
             RALLY_KUBOK[0].SetActive(false);
-            GameObject gameObject12 = Instantiate(GOLD_KUBOK_PREFAB, RALLY_KUBOK[0].transform.position, RALLY_KUBOK[0].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, RALLY_KUBOK[0].transform.position, RALLY_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RALLY_SEASON_2") == 3)
         {
             RALLY_KUBOK[1].SetActive(false);
-            GameObject gameObject13 = Instantiate(BRONZE_KUBOK_PREFAB, RALLY_KUBOK[1].transform.position, RALLY_KUBOK[1].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, RALLY_KUBOK[1].transform.position, RALLY_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RALLY_SEASON_2") == 2)
         {
             RALLY_KUBOK[1].SetActive(false);
-            GameObject gameObject14 = Instantiate(SILVER_KUBOK_PREFAB, RALLY_KUBOK[1].transform.position, RALLY_KUBOK[1].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, RALLY_KUBOK[1].transform.position, RALLY_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RALLY_SEASON_2") == 1)
         {
             RALLY_KUBOK[1].SetActive(false);
-            GameObject gameObject15 = Instantiate(GOLD_KUBOK_PREFAB, RALLY_KUBOK[1].transform.position, RALLY_KUBOK[1].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, RALLY_KUBOK[1].transform.position, RALLY_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RALLY_SEASON_3") == 3)
         {
             RALLY_KUBOK[2].SetActive(false);
-            GameObject gameObject16 = Instantiate(BRONZE_KUBOK_PREFAB, RALLY_KUBOK[2].transform.position, RALLY_KUBOK[2].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, RALLY_KUBOK[2].transform.position, RALLY_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RALLY_SEASON_3") == 2)
         {
             RALLY_KUBOK[2].SetActive(false);
-            GameObject gameObject17 = Instantiate(SILVER_KUBOK_PREFAB, RALLY_KUBOK[2].transform.position, RALLY_KUBOK[2].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, RALLY_KUBOK[2].transform.position, RALLY_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RALLY_SEASON_3") == 1)
         {
             RALLY_KUBOK[2].SetActive(false);
-            GameObject gameObject18 = Instantiate(GOLD_KUBOK_PREFAB, RALLY_KUBOK[2].transform.position, RALLY_KUBOK[2].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, RALLY_KUBOK[2].transform.position, RALLY_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RACING_SEASON_1") == 3)
         {
             RACING_KUBOK[0].SetActive(false);
-            GameObject gameObject19 = Instantiate(BRONZE_KUBOK_PREFAB, RACING_KUBOK[0].transform.position, RACING_KUBOK[0].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, RACING_KUBOK[0].transform.position, RACING_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RACING_SEASON_1") == 2)
         {
             RACING_KUBOK[0].SetActive(false);
-            GameObject gameObject20 = Instantiate(SILVER_KUBOK_PREFAB, RACING_KUBOK[0].transform.position, RACING_KUBOK[0].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, RACING_KUBOK[0].transform.position, RACING_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RACING_SEASON_1") == 1)
         {
             RACING_KUBOK[0].SetActive(false);
-            GameObject gameObject21 = Instantiate(GOLD_KUBOK_PREFAB, RACING_KUBOK[0].transform.position, RACING_KUBOK[0].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, RACING_KUBOK[0].transform.position, RACING_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RACING_SEASON_2") == 3)
         {
             RACING_KUBOK[1].SetActive(false);
-            GameObject gameObject22 = Instantiate(BRONZE_KUBOK_PREFAB, RACING_KUBOK[1].transform.position, RACING_KUBOK[1].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, RACING_KUBOK[1].transform.position, RACING_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RACING_SEASON_2") == 2)
         {
             RACING_KUBOK[1].SetActive(false);
-            GameObject gameObject23 = Instantiate(SILVER_KUBOK_PREFAB, RACING_KUBOK[1].transform.position, RACING_KUBOK[1].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, RACING_KUBOK[1].transform.position, RACING_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RACING_SEASON_2") == 1)
         {
             RACING_KUBOK[1].SetActive(false);
-            GameObject gameObject24 = Instantiate(GOLD_KUBOK_PREFAB, RACING_KUBOK[1].transform.position, RACING_KUBOK[1].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, RACING_KUBOK[1].transform.position, RACING_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RACING_SEASON_3") == 3)
         {
             RACING_KUBOK[2].SetActive(false);
-            GameObject gameObject25 = Instantiate(BRONZE_KUBOK_PREFAB, RACING_KUBOK[2].transform.position, RACING_KUBOK[2].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, RACING_KUBOK[2].transform.position, RACING_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RACING_SEASON_3") == 2)
         {
             RACING_KUBOK[2].SetActive(false);
-            GameObject gameObject26 = Instantiate(SILVER_KUBOK_PREFAB, RACING_KUBOK[2].transform.position, RACING_KUBOK[2].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, RACING_KUBOK[2].transform.position, RACING_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RACING_SEASON_3") == 1)
         {
             RACING_KUBOK[2].SetActive(false);
-            GameObject gameObject27 = Instantiate(GOLD_KUBOK_PREFAB, RACING_KUBOK[2].transform.position, RACING_KUBOK[2].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, RACING_KUBOK[2].transform.position, RACING_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("HILL_SEASON_1") == 3)
         {
             VOSXOD_KUBOK[0].SetActive(false);
-            GameObject gameObject28 = Instantiate(BRONZE_KUBOK_PREFAB, VOSXOD_KUBOK[0].transform.position, VOSXOD_KUBOK[0].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, VOSXOD_KUBOK[0].transform.position, VOSXOD_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("HILL_SEASON_1") == 2)
         {
             VOSXOD_KUBOK[0].SetActive(false);
-            GameObject gameObject29 = Instantiate(SILVER_KUBOK_PREFAB, VOSXOD_KUBOK[0].transform.position, VOSXOD_KUBOK[0].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, VOSXOD_KUBOK[0].transform.position, VOSXOD_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("HILL_SEASON_1") == 1)
         {
             VOSXOD_KUBOK[0].SetActive(false);
-            GameObject gameObject30 = Instantiate(GOLD_KUBOK_PREFAB, VOSXOD_KUBOK[0].transform.position, VOSXOD_KUBOK[0].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, VOSXOD_KUBOK[0].transform.position, VOSXOD_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("HILL_SEASON_2") == 3)
         {
             VOSXOD_KUBOK[1].SetActive(false);
-            GameObject gameObject31 = Instantiate(BRONZE_KUBOK_PREFAB, VOSXOD_KUBOK[1].transform.position, VOSXOD_KUBOK[1].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, VOSXOD_KUBOK[1].transform.position, VOSXOD_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("HILL_SEASON_2") == 2)
         {
             VOSXOD_KUBOK[1].SetActive(false);
-            GameObject gameObject32 = Instantiate(SILVER_KUBOK_PREFAB, VOSXOD_KUBOK[1].transform.position, VOSXOD_KUBOK[1].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, VOSXOD_KUBOK[1].transform.position, VOSXOD_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("HILL_SEASON_2") == 1)
         {
             VOSXOD_KUBOK[1].SetActive(false);
-            GameObject gameObject33 = Instantiate(GOLD_KUBOK_PREFAB, VOSXOD_KUBOK[1].transform.position, VOSXOD_KUBOK[1].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, VOSXOD_KUBOK[1].transform.position, VOSXOD_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("HILL_SEASON_3") == 3)
         {
             VOSXOD_KUBOK[2].SetActive(false);
-            GameObject gameObject34 = Instantiate(BRONZE_KUBOK_PREFAB, VOSXOD_KUBOK[2].transform.position, VOSXOD_KUBOK[2].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, VOSXOD_KUBOK[2].transform.position, VOSXOD_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("HILL_SEASON_3") == 2)
         {
             VOSXOD_KUBOK[2].SetActive(false);
-            GameObject gameObject35 = Instantiate(SILVER_KUBOK_PREFAB, VOSXOD_KUBOK[2].transform.position, VOSXOD_KUBOK[2].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, VOSXOD_KUBOK[2].transform.position, VOSXOD_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("HILL_SEASON_3") == 1)
         {
             VOSXOD_KUBOK[2].SetActive(false);
-            GameObject gameObject36 = Instantiate(GOLD_KUBOK_PREFAB, VOSXOD_KUBOK[2].transform.position, VOSXOD_KUBOK[2].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, VOSXOD_KUBOK[2].transform.position, VOSXOD_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("TRAFFIC_SEASON_1") == 3)
         {
             TRAFFIC_KUBOK[0].SetActive(false);
-            GameObject gameObject37 = Instantiate(BRONZE_KUBOK_PREFAB, TRAFFIC_KUBOK[0].transform.position, TRAFFIC_KUBOK[0].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, TRAFFIC_KUBOK[0].transform.position, TRAFFIC_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("TRAFFIC_SEASON_1") == 2)
         {
             TRAFFIC_KUBOK[0].SetActive(false);
-            GameObject gameObject38 = Instantiate(SILVER_KUBOK_PREFAB, TRAFFIC_KUBOK[0].transform.position, TRAFFIC_KUBOK[0].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, TRAFFIC_KUBOK[0].transform.position, TRAFFIC_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("TRAFFIC_SEASON_1") == 1)
         {
             TRAFFIC_KUBOK[0].SetActive(false);
-            GameObject gameObject39 = Instantiate(GOLD_KUBOK_PREFAB, TRAFFIC_KUBOK[0].transform.position, TRAFFIC_KUBOK[0].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, TRAFFIC_KUBOK[0].transform.position, TRAFFIC_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("TRAFFIC_SEASON_2") == 3)
         {
             TRAFFIC_KUBOK[1].SetActive(false);
-            GameObject gameObject40 = Instantiate(BRONZE_KUBOK_PREFAB, TRAFFIC_KUBOK[1].transform.position, TRAFFIC_KUBOK[1].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, TRAFFIC_KUBOK[1].transform.position, TRAFFIC_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("TRAFFIC_SEASON_2") == 2)
         {
             TRAFFIC_KUBOK[1].SetActive(false);
-            GameObject gameObject41 = Instantiate(SILVER_KUBOK_PREFAB, TRAFFIC_KUBOK[1].transform.position, TRAFFIC_KUBOK[1].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, TRAFFIC_KUBOK[1].transform.position, TRAFFIC_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("TRAFFIC_SEASON_2") == 1)
         {
             TRAFFIC_KUBOK[1].SetActive(false);
-            GameObject gameObject42 = Instantiate(GOLD_KUBOK_PREFAB, TRAFFIC_KUBOK[1].transform.position, TRAFFIC_KUBOK[1].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, TRAFFIC_KUBOK[1].transform.position, TRAFFIC_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("TRAFFIC_SEASON_3") == 3)
         {
             TRAFFIC_KUBOK[2].SetActive(false);
-            GameObject gameObject43 = Instantiate(BRONZE_KUBOK_PREFAB, TRAFFIC_KUBOK[2].transform.position, TRAFFIC_KUBOK[2].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, TRAFFIC_KUBOK[2].transform.position, TRAFFIC_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("TRAFFIC_SEASON_3") == 2)
         {
             TRAFFIC_KUBOK[2].SetActive(false);
-            GameObject gameObject44 = Instantiate(SILVER_KUBOK_PREFAB, TRAFFIC_KUBOK[2].transform.position, TRAFFIC_KUBOK[2].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, TRAFFIC_KUBOK[2].transform.position, TRAFFIC_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("TRAFFIC_SEASON_3") == 1)
         {
             TRAFFIC_KUBOK[2].SetActive(false);
-            GameObject gameObject45 = Instantiate(GOLD_KUBOK_PREFAB, TRAFFIC_KUBOK[2].transform.position, TRAFFIC_KUBOK[2].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, TRAFFIC_KUBOK[2].transform.position, TRAFFIC_KUBOK[2].transform.rotation);
         }
     }
 }
