@@ -205,11 +205,11 @@ public class MENU_MANAGER : MonoBehaviour
     /// </summary>
     private void SHARE_VK()
     {
-        string text = "https://play.google.com/store/apps/details?id=com.AB.RCDZIL";
+        string url = "https://play.google.com/store/apps/details?id=com.AB.RCDZIL";
         if (GAME.LANGUAGE == "RUSSIAN")
-            Application.OpenURL("http://m.vk.com/share.php?url=" + text + "&title=Russian Car Driver: ZIL 130&description=Присоединяйся ко мне в симуляторе RUSSIAN CAR DRIVER: ZIL 130! Здесь тебя ждет много приключений и испытаний на легендарном советском грузовик ЗИЛ 130!&image=https://s8.hostingkartinok.com/uploads/images/2018/03/c819b6d05b59d8adc58f70543b7b1e74.png");
+            Application.OpenURL("http://m.vk.com/share.php?url=" + url + "&title=Russian Car Driver: ZIL 130&description=Присоединяйся ко мне в симуляторе RUSSIAN CAR DRIVER: ZIL 130! Здесь тебя ждет много приключений и испытаний на легендарном советском грузовик ЗИЛ 130!&image=https://s8.hostingkartinok.com/uploads/images/2018/03/c819b6d05b59d8adc58f70543b7b1e74.png");
         else
-            Application.OpenURL("http://m.vk.com/share.php?url=" + text + "&title=Russian Car Driver: ZIL 130&description=Join me in the simulator RUSSIAN CAR DRIVER: ZIL 130! Here you will find many adventures and trials on the legendary Soviet ZIL 130 truck!&image=https://s8.hostingkartinok.com/uploads/images/2018/03/c819b6d05b59d8adc58f70543b7b1e74.png");
+            Application.OpenURL("http://m.vk.com/share.php?url=" + url + "&title=Russian Car Driver: ZIL 130&description=Join me in the simulator RUSSIAN CAR DRIVER: ZIL 130! Here you will find many adventures and trials on the legendary Soviet ZIL 130 truck!&image=https://s8.hostingkartinok.com/uploads/images/2018/03/c819b6d05b59d8adc58f70543b7b1e74.png");
 
     }
 
@@ -1159,7 +1159,7 @@ public class MENU_MANAGER : MonoBehaviour
         AudioSource.PlayClipAtPoint(CLICK, Camera.main.transform.position);
         MAIN_MENU_UI.SetActive(false);
         PARKING_UI.SetActive(true);
-        StartCoroutine(CEHCK_KBK());
+        StartCoroutine(CHECK_KUBOK_LATER());
     }
 
     public void OPEN_TRAFFIC()
@@ -1168,7 +1168,7 @@ public class MENU_MANAGER : MonoBehaviour
         AudioSource.PlayClipAtPoint(CLICK, Camera.main.transform.position);
         MAIN_MENU_UI.SetActive(false);
         TRAFFIC_UI.SetActive(true);
-        StartCoroutine(CEHCK_KBK());
+        StartCoroutine(CHECK_KUBOK_LATER());
     }
 
     public void CLOSE_TRAFFIC()
@@ -1186,7 +1186,7 @@ public class MENU_MANAGER : MonoBehaviour
         AudioSource.PlayClipAtPoint(CLICK, Camera.main.transform.position);
         MAIN_MENU_UI.SetActive(false);
         CLOSED_VOSXOD.SetActive(true);
-        StartCoroutine(CEHCK_KBK());
+        StartCoroutine(CHECK_KUBOK_LATER());
     }
 
     public void CLOSE_VOSXOD()
@@ -1203,7 +1203,7 @@ public class MENU_MANAGER : MonoBehaviour
     /// while the game is paused. Opening several panels within that second queues one check for
     /// each.
     /// </summary>
-    private IEnumerator CEHCK_KBK()
+    private IEnumerator CHECK_KUBOK_LATER()
     {
         yield return new WaitForSecondsRealtime(1f);
         CHECK_KUBOK();
@@ -1362,11 +1362,11 @@ public class MENU_MANAGER : MonoBehaviour
         GALLERY.SetActive(false);
         BLUR.enabled = false;
         BLUR2.enabled = false;
-        AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaClass androidJavaClass2 = new AndroidJavaClass("com.gs.launchgallery.UnityBinder");
-        androidJavaClass2.CallStatic("openCameraGallery", new object[]
+        AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaClass unityBinder = new AndroidJavaClass("com.gs.launchgallery.UnityBinder");
+        unityBinder.CallStatic("openCameraGallery", new object[]
         {
-            androidJavaClass.GetStatic<AndroidJavaObject>("currentActivity"),
+            unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"),
             false
         });
     }
@@ -1436,7 +1436,7 @@ public class MENU_MANAGER : MonoBehaviour
             AudioSource.PlayClipAtPoint(CLICK, Camera.main.transform.position);
             MAIN_MENU_UI.SetActive(false);
             RACING_UI.SetActive(true);
-            StartCoroutine(CEHCK_KBK());
+            StartCoroutine(CHECK_KUBOK_LATER());
         }
         else
         {
@@ -1473,7 +1473,7 @@ public class MENU_MANAGER : MonoBehaviour
             AudioSource.PlayClipAtPoint(CLICK, Camera.main.transform.position);
             MAIN_MENU_UI.SetActive(false);
             RALLY_UI.SetActive(true);
-            StartCoroutine(CEHCK_KBK());
+            StartCoroutine(CHECK_KUBOK_LATER());
         }
         else
         {
