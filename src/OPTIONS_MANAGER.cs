@@ -563,7 +563,7 @@ public class OPTIONS_MANAGER : MonoBehaviour
     /// ON buttons because those two keys are stored inverted. Keys not written here, such as BLOOM,
     /// keep their values.
     /// </summary>
-    private void DELETE_ALL_SETINGS()
+    private void DELETE_ALL_SETTINGS()
     {
         // WAYPOINT
         PlayerPrefs.SetInt("WAYPOINT_", 0);
@@ -761,7 +761,7 @@ public class OPTIONS_MANAGER : MonoBehaviour
         AudioSource.PlayClipAtPoint(CLICK, Camera.main.transform.position);
         MISC.SetActive(false);
         DELETE_ALL_SETTING.SetActive(false);
-        DELETE_ALL_SETINGS();
+        DELETE_ALL_SETTINGS();
         
     }    
     /// <summary>
@@ -1061,7 +1061,7 @@ public class OPTIONS_MANAGER : MonoBehaviour
         //Звук клика 
         AudioSource.PlayClipAtPoint(CLICK, Camera.main.transform.position);
         
-        // Same as CHANGE_CC_60 with 0.8 and 80. 0.8 is also the value DELETE_ALL_SETINGS restores.
+        // Same as CHANGE_CC_60 with 0.8 and 80. 0.8 is also the value DELETE_ALL_SETTINGS restores.
         PlayerPrefs.SetFloat("CC_SPEED", 0.8f);
         
         PlayerPrefs.Save();
@@ -2576,7 +2576,7 @@ public class OPTIONS_MANAGER : MonoBehaviour
         
         PlayerPrefs.SetInt("GRAPHICS_PROFILE", 2);
         // The high profile syncs to every vertical blank, which is 60 fps on a 60 Hz display. This
-        // is the profile DELETE_ALL_SETINGS restores.
+        // is the profile DELETE_ALL_SETTINGS restores.
         QualitySettings.vSyncCount = 1;
         Application.targetFrameRate = -1;
         
@@ -2684,7 +2684,7 @@ public class OPTIONS_MANAGER : MonoBehaviour
         VIDEO_QUALITY_100.GetComponent<Image>().color = new Color(0, 0, 0, 0.4f);
         
         PlayerPrefs.SetInt("RESOLUTION", 80);
-        // At 80 percent, 1920×1080 becomes 1536×864. This is the percentage DELETE_ALL_SETINGS
+        // At 80 percent, 1920×1080 becomes 1536×864. This is the percentage DELETE_ALL_SETTINGS
         // restores.
         Screen.SetResolution((PlayerPrefs.GetInt("SCR_WIDTH") * PlayerPrefs.GetInt("RESOLUTION")) / 100, (PlayerPrefs.GetInt("SCR_HEIGHT") * PlayerPrefs.GetInt("RESOLUTION")) / 100, true);
         
