@@ -34,7 +34,7 @@ public class MENU_MANAGER : MonoBehaviour
     /// <summary>
     /// Number of puzzle parts counted as collected in OnEnable.
     /// </summary>
-    private int prt;
+    private int puzzle_parts;
     public GameObject FRAME;
     public Material ZIL_ALPHA;
     public Texture ZIL_ALPHA_NORM;
@@ -205,11 +205,11 @@ public class MENU_MANAGER : MonoBehaviour
     /// </summary>
     private void SHARE_VK()
     {
-        string text = "https://play.google.com/store/apps/details?id=com.AB.RCDZIL";
+        string url = "https://play.google.com/store/apps/details?id=com.AB.RCDZIL";
         if (GAME.LANGUAGE == "RUSSIAN")
-            Application.OpenURL("http://m.vk.com/share.php?url=" + text + "&title=Russian Car Driver: ZIL 130&description=Присоединяйся ко мне в симуляторе RUSSIAN CAR DRIVER: ZIL 130! Здесь тебя ждет много приключений и испытаний на легендарном советском грузовик ЗИЛ 130!&image=https://s8.hostingkartinok.com/uploads/images/2018/03/c819b6d05b59d8adc58f70543b7b1e74.png");
+            Application.OpenURL("http://m.vk.com/share.php?url=" + url + "&title=Russian Car Driver: ZIL 130&description=Присоединяйся ко мне в симуляторе RUSSIAN CAR DRIVER: ZIL 130! Здесь тебя ждет много приключений и испытаний на легендарном советском грузовик ЗИЛ 130!&image=https://s8.hostingkartinok.com/uploads/images/2018/03/c819b6d05b59d8adc58f70543b7b1e74.png");
         else
-            Application.OpenURL("http://m.vk.com/share.php?url=" + text + "&title=Russian Car Driver: ZIL 130&description=Join me in the simulator RUSSIAN CAR DRIVER: ZIL 130! Here you will find many adventures and trials on the legendary Soviet ZIL 130 truck!&image=https://s8.hostingkartinok.com/uploads/images/2018/03/c819b6d05b59d8adc58f70543b7b1e74.png");
+            Application.OpenURL("http://m.vk.com/share.php?url=" + url + "&title=Russian Car Driver: ZIL 130&description=Join me in the simulator RUSSIAN CAR DRIVER: ZIL 130! Here you will find many adventures and trials on the legendary Soviet ZIL 130 truck!&image=https://s8.hostingkartinok.com/uploads/images/2018/03/c819b6d05b59d8adc58f70543b7b1e74.png");
 
     }
 
@@ -539,10 +539,9 @@ public class MENU_MANAGER : MonoBehaviour
         // Read before the default block below writes FIRST_LAUNCH. This local copy decides which
         // branch runs.
         FIRST_MENU = PlayerPrefs.GetInt("FIRST_LAUNCH");
-        int num = PlayerPrefs.GetInt("FIRST_LAUNCH_9");
         // Runs once per save. It resets the map choice, the tutorial step, the region flags and
         // the 25 puzzle parts.
-        if (num == 0)
+        if (PlayerPrefs.GetInt("FIRST_LAUNCH_9") == 0)
         {
             PlayerPrefs.SetInt("CURRENT_MAP", 0);
             PlayerPrefs.SetInt("TUTORIAL_2", 0);
@@ -594,16 +593,14 @@ public class MENU_MANAGER : MonoBehaviour
         }
         // Turns weather effects on once per save. The flag then stays 1, so a later choice by the
         // player is not overwritten here.
-        int num2 = PlayerPrefs.GetInt("FIRST_LAUNCH_7");
-        if (num2 == 0)
+        if (PlayerPrefs.GetInt("FIRST_LAUNCH_7") == 0)
         {
             PlayerPrefs.SetInt("WEATHER_EFFECTS", 1);
             PlayerPrefs.SetInt("FIRST_LAUNCH_7", 1);
         }
         // Resets the 68 hill levels once and sets HILL0, HILL22 and HILL44 to 1. On a fresh
         // install, the default block below writes the same values again.
-        int num3 = PlayerPrefs.GetInt("FIRST_LAUNCH_8");
-        if (num3 == 0)
+        if (PlayerPrefs.GetInt("FIRST_LAUNCH_8") == 0)
         {
             for (int j = 0; j < 68; j++)
             {
@@ -682,51 +679,51 @@ public class MENU_MANAGER : MonoBehaviour
             {
                 PlayerPrefs.SetInt("PARKING_REC" + n, 0);
             }
-            for (int num4 = 0; num4 < 64; num4++)
+            for (int i = 0; i < 64; i++)
             {
-                PlayerPrefs.SetInt("PARKING" + num4, 0);
+                PlayerPrefs.SetInt("PARKING" + i, 0);
             }
             // Three levels per mode start at 1: indices 0, 21 and 42 (0, 22 and 44 for hill).
             PlayerPrefs.SetInt("PARKING0", 1);
             PlayerPrefs.SetInt("PARKING21", 1);
             PlayerPrefs.SetInt("PARKING42", 1);
             // Every medal starts at 4. Racing unlocks once PARKING_MEDAL20 drops below this value.
-            for (int num5 = 0; num5 < 64; num5++)
+            for (int i = 0; i < 64; i++)
             {
-                PlayerPrefs.SetInt("PARKING_MEDAL" + num5, 4);
+                PlayerPrefs.SetInt("PARKING_MEDAL" + i, 4);
             }
-            for (int num6 = 0; num6 < 64; num6++)
+            for (int i = 0; i < 64; i++)
             {
-                PlayerPrefs.SetInt("TRAFFIC" + num6, 0);
+                PlayerPrefs.SetInt("TRAFFIC" + i, 0);
             }
             PlayerPrefs.SetInt("TRAFFIC0", 1);
             PlayerPrefs.SetInt("TRAFFIC21", 1);
             PlayerPrefs.SetInt("TRAFFIC42", 1);
-            for (int num7 = 0; num7 < 64; num7++)
+            for (int i = 0; i < 64; i++)
             {
-                PlayerPrefs.SetInt("RACING" + num7, 0);
+                PlayerPrefs.SetInt("RACING" + i, 0);
             }
             PlayerPrefs.SetInt("RACING0", 1);
             PlayerPrefs.SetInt("RACING21", 1);
             PlayerPrefs.SetInt("RACING42", 1);
-            for (int num8 = 0; num8 < 64; num8++)
+            for (int i = 0; i < 64; i++)
             {
-                PlayerPrefs.SetInt("RACING_MEDAL" + num8, 4);
+                PlayerPrefs.SetInt("RACING_MEDAL" + i, 4);
             }
-            for (int num9 = 0; num9 < 64; num9++)
+            for (int i = 0; i < 64; i++)
             {
-                PlayerPrefs.SetInt("RALLY" + num9, 0);
+                PlayerPrefs.SetInt("RALLY" + i, 0);
             }
             PlayerPrefs.SetInt("RALLY0", 1);
             PlayerPrefs.SetInt("RALLY21", 1);
             PlayerPrefs.SetInt("RALLY42", 1);
-            for (int num10 = 0; num10 < 64; num10++)
+            for (int i = 0; i < 64; i++)
             {
-                PlayerPrefs.SetInt("RALLY_MEDAL" + num10, 4);
+                PlayerPrefs.SetInt("RALLY_MEDAL" + i, 4);
             }
-            for (int num11 = 0; num11 < 68; num11++)
+            for (int i = 0; i < 68; i++)
             {
-                PlayerPrefs.SetInt("HILL" + num11, 0);
+                PlayerPrefs.SetInt("HILL" + i, 0);
             }
             PlayerPrefs.SetInt("HILL0", 1);
             PlayerPrefs.SetInt("HILL22", 1);
@@ -775,26 +772,26 @@ public class MENU_MANAGER : MonoBehaviour
             PlayerPrefs.SetInt("DRIVER_5_MONEY", 0);
             // CURRENT_SKIN starts at -1, outside the 0 to 29 range of the SKIN keys below.
             PlayerPrefs.SetInt("CURRENT_SKIN", -1);
-            for (int num12 = 0; num12 < 31; num12++)
+            for (int i = 0; i < 31; i++)
             {
-                PlayerPrefs.SetInt("ZADANIE_" + num12, 0);
+                PlayerPrefs.SetInt("ZADANIE_" + i, 0);
             }
             // Keys HOUSE_1 to HOUSE_9 and HOUSE_ARENDA1 to HOUSE_ARENDA9; both loops start at 1.
-            for (int num13 = 1; num13 < 10; num13++)
+            for (int i = 1; i < 10; i++)
             {
-                PlayerPrefs.SetInt("HOUSE_" + num13, 0);
+                PlayerPrefs.SetInt("HOUSE_" + i, 0);
             }
-            for (int num14 = 1; num14 < 10; num14++)
+            for (int i = 1; i < 10; i++)
             {
-                PlayerPrefs.SetInt("HOUSE_ARENDA" + num14, 0);
+                PlayerPrefs.SetInt("HOUSE_ARENDA" + i, 0);
             }
-            for (int num15 = 0; num15 < 30; num15++)
+            for (int i = 0; i < 30; i++)
             {
-                PlayerPrefs.SetInt("SKIN" + num15, 0);
+                PlayerPrefs.SetInt("SKIN" + i, 0);
             }
-            for (int num16 = 0; num16 < 23; num16++)
+            for (int i = 0; i < 23; i++)
             {
-                PlayerPrefs.SetInt("ITEM_" + num16, 0);
+                PlayerPrefs.SetInt("ITEM_" + i, 0);
             }
             PlayerPrefs.SetInt("GARAGE_DESIGN", 0);
             PlayerPrefs.SetInt("RACIA_INCOMING", 1);
@@ -972,14 +969,13 @@ public class MENU_MANAGER : MonoBehaviour
         }
         // Counts puzzle parts saved as 1 among the 25 keys. FRAME turns on once the count reaches
         // 24, so it shows with 24 or 25 parts collected. Nothing here turns it off.
-        prt = 0;
-        for (int num17 = 0; num17 < 25; num17++)
+        puzzle_parts = 0;
+        for (int i = 0; i < 25; i++)
         {
-            int @int = PlayerPrefs.GetInt("PAZL_PART" + num17);
-            if (@int == 1)
+            if (PlayerPrefs.GetInt("PAZL_PART" + i) == 1)
             {
-                prt++;
-                if (prt == 24)
+                puzzle_parts++;
+                if (puzzle_parts == 24)
                 {
                     FRAME.SetActive(true);
                 }
@@ -1163,7 +1159,7 @@ public class MENU_MANAGER : MonoBehaviour
         AudioSource.PlayClipAtPoint(CLICK, Camera.main.transform.position);
         MAIN_MENU_UI.SetActive(false);
         PARKING_UI.SetActive(true);
-        StartCoroutine(CEHCK_KBK());
+        StartCoroutine(CHECK_KUBOK_LATER());
     }
 
     public void OPEN_TRAFFIC()
@@ -1172,7 +1168,7 @@ public class MENU_MANAGER : MonoBehaviour
         AudioSource.PlayClipAtPoint(CLICK, Camera.main.transform.position);
         MAIN_MENU_UI.SetActive(false);
         TRAFFIC_UI.SetActive(true);
-        StartCoroutine(CEHCK_KBK());
+        StartCoroutine(CHECK_KUBOK_LATER());
     }
 
     public void CLOSE_TRAFFIC()
@@ -1190,7 +1186,7 @@ public class MENU_MANAGER : MonoBehaviour
         AudioSource.PlayClipAtPoint(CLICK, Camera.main.transform.position);
         MAIN_MENU_UI.SetActive(false);
         CLOSED_VOSXOD.SetActive(true);
-        StartCoroutine(CEHCK_KBK());
+        StartCoroutine(CHECK_KUBOK_LATER());
     }
 
     public void CLOSE_VOSXOD()
@@ -1207,7 +1203,7 @@ public class MENU_MANAGER : MonoBehaviour
     /// while the game is paused. Opening several panels within that second queues one check for
     /// each.
     /// </summary>
-    private IEnumerator CEHCK_KBK()
+    private IEnumerator CHECK_KUBOK_LATER()
     {
         yield return new WaitForSecondsRealtime(1f);
         CHECK_KUBOK();
@@ -1366,11 +1362,11 @@ public class MENU_MANAGER : MonoBehaviour
         GALLERY.SetActive(false);
         BLUR.enabled = false;
         BLUR2.enabled = false;
-        AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaClass androidJavaClass2 = new AndroidJavaClass("com.gs.launchgallery.UnityBinder");
-        androidJavaClass2.CallStatic("openCameraGallery", new object[]
+        AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaClass unityBinder = new AndroidJavaClass("com.gs.launchgallery.UnityBinder");
+        unityBinder.CallStatic("openCameraGallery", new object[]
         {
-            androidJavaClass.GetStatic<AndroidJavaObject>("currentActivity"),
+            unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"),
             false
         });
     }
@@ -1440,7 +1436,7 @@ public class MENU_MANAGER : MonoBehaviour
             AudioSource.PlayClipAtPoint(CLICK, Camera.main.transform.position);
             MAIN_MENU_UI.SetActive(false);
             RACING_UI.SetActive(true);
-            StartCoroutine(CEHCK_KBK());
+            StartCoroutine(CHECK_KUBOK_LATER());
         }
         else
         {
@@ -1477,7 +1473,7 @@ public class MENU_MANAGER : MonoBehaviour
             AudioSource.PlayClipAtPoint(CLICK, Camera.main.transform.position);
             MAIN_MENU_UI.SetActive(false);
             RALLY_UI.SetActive(true);
-            StartCoroutine(CEHCK_KBK());
+            StartCoroutine(CHECK_KUBOK_LATER());
         }
         else
         {
@@ -1709,9 +1705,7 @@ public class MENU_MANAGER : MonoBehaviour
     /// </summary>
     private void CAMERA_ANIM()
     {
-        bool flag = true;
-        // flag is always true, so the last test simply requires MAIN_MENU_UI to be active.
-        if (!HISTORY_UI.activeInHierarchy && !CAMERA_3.activeInHierarchy && !BLUR.enabled && !BLUR2.enabled && MAIN_MENU_UI.activeInHierarchy == flag)
+        if (!HISTORY_UI.activeInHierarchy && !CAMERA_3.activeInHierarchy && !BLUR.enabled && !BLUR2.enabled && MAIN_MENU_UI.activeInHierarchy)
         {
             change_camera_animation += Time.deltaTime;
         }
@@ -3057,11 +3051,9 @@ public class MENU_MANAGER : MonoBehaviour
         // spawn, so the cups created below are never caught by this pass. The prefabs must carry
         // the KUBOK tag for the next call to remove them; otherwise each call adds another copy to
         // the shelf. FindGameObjectsWithTag skips inactive objects.
-        GameObject[] array = GameObject.FindGameObjectsWithTag("KUBOK");
-        GameObject[] array2 = array;
-        foreach (GameObject gameObject in array2)
+        foreach (GameObject kubok in GameObject.FindGameObjectsWithTag("KUBOK"))
         {
-            Destroy(gameObject);
+            Destroy(kubok);
         }
         // The three checks on one key are exclusive, so at most one prefab spawns per slot per
         // call.
@@ -3070,227 +3062,227 @@ public class MENU_MANAGER : MonoBehaviour
             // The placeholder is not re-enabled anywhere in this class, so once a cup exists the
             // slot stays hidden for the rest of the scene.
             PARKING_KUBOK[0].SetActive(false);
-            GameObject gameObject2 = Instantiate(BRONZE_KUBOK_PREFAB, PARKING_KUBOK[0].transform.position, PARKING_KUBOK[0].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, PARKING_KUBOK[0].transform.position, PARKING_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("PARKING_SEASON_1") == 2)
         {
             PARKING_KUBOK[0].SetActive(false);
-            GameObject @gameObject = Instantiate(SILVER_KUBOK_PREFAB, PARKING_KUBOK[0].transform.position, PARKING_KUBOK[0].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, PARKING_KUBOK[0].transform.position, PARKING_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("PARKING_SEASON_1") == 1)
         {
             PARKING_KUBOK[0].SetActive(false);
-            GameObject gameObject3 = Instantiate(GOLD_KUBOK_PREFAB, PARKING_KUBOK[0].transform.position, PARKING_KUBOK[0].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, PARKING_KUBOK[0].transform.position, PARKING_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("PARKING_SEASON_2") == 3)
         {
             PARKING_KUBOK[1].SetActive(false);
-            GameObject gameObject4 = Instantiate(BRONZE_KUBOK_PREFAB, PARKING_KUBOK[1].transform.position, PARKING_KUBOK[1].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, PARKING_KUBOK[1].transform.position, PARKING_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("PARKING_SEASON_2") == 2)
         {
             PARKING_KUBOK[1].SetActive(false);
-            GameObject gameObject5 = Instantiate(SILVER_KUBOK_PREFAB, PARKING_KUBOK[1].transform.position, PARKING_KUBOK[1].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, PARKING_KUBOK[1].transform.position, PARKING_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("PARKING_SEASON_2") == 1)
         {
             PARKING_KUBOK[1].SetActive(false);
-            GameObject gameObject6 = Instantiate(GOLD_KUBOK_PREFAB, PARKING_KUBOK[1].transform.position, PARKING_KUBOK[1].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, PARKING_KUBOK[1].transform.position, PARKING_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("PARKING_SEASON_3") == 3)
         {
             PARKING_KUBOK[2].SetActive(false);
-            GameObject gameObject7 = Instantiate(BRONZE_KUBOK_PREFAB, PARKING_KUBOK[2].transform.position, PARKING_KUBOK[2].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, PARKING_KUBOK[2].transform.position, PARKING_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("PARKING_SEASON_3") == 2)
         {
             PARKING_KUBOK[2].SetActive(false);
-            GameObject gameObject8 = Instantiate(SILVER_KUBOK_PREFAB, PARKING_KUBOK[2].transform.position, PARKING_KUBOK[2].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, PARKING_KUBOK[2].transform.position, PARKING_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("PARKING_SEASON_3") == 1)
         {
             PARKING_KUBOK[2].SetActive(false);
-            GameObject gameObject9 = Instantiate(GOLD_KUBOK_PREFAB, PARKING_KUBOK[2].transform.position, PARKING_KUBOK[2].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, PARKING_KUBOK[2].transform.position, PARKING_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RALLY_SEASON_1") == 3)
         {
             RALLY_KUBOK[0].SetActive(false);
-            GameObject gameObject10 = Instantiate(BRONZE_KUBOK_PREFAB, RALLY_KUBOK[0].transform.position, RALLY_KUBOK[0].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, RALLY_KUBOK[0].transform.position, RALLY_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RALLY_SEASON_1") == 2)
         {
             RALLY_KUBOK[0].SetActive(false);
-            GameObject gameObject11 = Instantiate(SILVER_KUBOK_PREFAB, RALLY_KUBOK[0].transform.position, RALLY_KUBOK[0].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, RALLY_KUBOK[0].transform.position, RALLY_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RALLY_SEASON_1") == 1)
         {
             RALLY_KUBOK[0].SetActive(false);
-            GameObject gameObject12 = Instantiate(GOLD_KUBOK_PREFAB, RALLY_KUBOK[0].transform.position, RALLY_KUBOK[0].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, RALLY_KUBOK[0].transform.position, RALLY_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RALLY_SEASON_2") == 3)
         {
             RALLY_KUBOK[1].SetActive(false);
-            GameObject gameObject13 = Instantiate(BRONZE_KUBOK_PREFAB, RALLY_KUBOK[1].transform.position, RALLY_KUBOK[1].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, RALLY_KUBOK[1].transform.position, RALLY_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RALLY_SEASON_2") == 2)
         {
             RALLY_KUBOK[1].SetActive(false);
-            GameObject gameObject14 = Instantiate(SILVER_KUBOK_PREFAB, RALLY_KUBOK[1].transform.position, RALLY_KUBOK[1].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, RALLY_KUBOK[1].transform.position, RALLY_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RALLY_SEASON_2") == 1)
         {
             RALLY_KUBOK[1].SetActive(false);
-            GameObject gameObject15 = Instantiate(GOLD_KUBOK_PREFAB, RALLY_KUBOK[1].transform.position, RALLY_KUBOK[1].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, RALLY_KUBOK[1].transform.position, RALLY_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RALLY_SEASON_3") == 3)
         {
             RALLY_KUBOK[2].SetActive(false);
-            GameObject gameObject16 = Instantiate(BRONZE_KUBOK_PREFAB, RALLY_KUBOK[2].transform.position, RALLY_KUBOK[2].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, RALLY_KUBOK[2].transform.position, RALLY_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RALLY_SEASON_3") == 2)
         {
             RALLY_KUBOK[2].SetActive(false);
-            GameObject gameObject17 = Instantiate(SILVER_KUBOK_PREFAB, RALLY_KUBOK[2].transform.position, RALLY_KUBOK[2].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, RALLY_KUBOK[2].transform.position, RALLY_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RALLY_SEASON_3") == 1)
         {
             RALLY_KUBOK[2].SetActive(false);
-            GameObject gameObject18 = Instantiate(GOLD_KUBOK_PREFAB, RALLY_KUBOK[2].transform.position, RALLY_KUBOK[2].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, RALLY_KUBOK[2].transform.position, RALLY_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RACING_SEASON_1") == 3)
         {
             RACING_KUBOK[0].SetActive(false);
-            GameObject gameObject19 = Instantiate(BRONZE_KUBOK_PREFAB, RACING_KUBOK[0].transform.position, RACING_KUBOK[0].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, RACING_KUBOK[0].transform.position, RACING_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RACING_SEASON_1") == 2)
         {
             RACING_KUBOK[0].SetActive(false);
-            GameObject gameObject20 = Instantiate(SILVER_KUBOK_PREFAB, RACING_KUBOK[0].transform.position, RACING_KUBOK[0].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, RACING_KUBOK[0].transform.position, RACING_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RACING_SEASON_1") == 1)
         {
             RACING_KUBOK[0].SetActive(false);
-            GameObject gameObject21 = Instantiate(GOLD_KUBOK_PREFAB, RACING_KUBOK[0].transform.position, RACING_KUBOK[0].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, RACING_KUBOK[0].transform.position, RACING_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RACING_SEASON_2") == 3)
         {
             RACING_KUBOK[1].SetActive(false);
-            GameObject gameObject22 = Instantiate(BRONZE_KUBOK_PREFAB, RACING_KUBOK[1].transform.position, RACING_KUBOK[1].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, RACING_KUBOK[1].transform.position, RACING_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RACING_SEASON_2") == 2)
         {
             RACING_KUBOK[1].SetActive(false);
-            GameObject gameObject23 = Instantiate(SILVER_KUBOK_PREFAB, RACING_KUBOK[1].transform.position, RACING_KUBOK[1].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, RACING_KUBOK[1].transform.position, RACING_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RACING_SEASON_2") == 1)
         {
             RACING_KUBOK[1].SetActive(false);
-            GameObject gameObject24 = Instantiate(GOLD_KUBOK_PREFAB, RACING_KUBOK[1].transform.position, RACING_KUBOK[1].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, RACING_KUBOK[1].transform.position, RACING_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RACING_SEASON_3") == 3)
         {
             RACING_KUBOK[2].SetActive(false);
-            GameObject gameObject25 = Instantiate(BRONZE_KUBOK_PREFAB, RACING_KUBOK[2].transform.position, RACING_KUBOK[2].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, RACING_KUBOK[2].transform.position, RACING_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RACING_SEASON_3") == 2)
         {
             RACING_KUBOK[2].SetActive(false);
-            GameObject gameObject26 = Instantiate(SILVER_KUBOK_PREFAB, RACING_KUBOK[2].transform.position, RACING_KUBOK[2].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, RACING_KUBOK[2].transform.position, RACING_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("RACING_SEASON_3") == 1)
         {
             RACING_KUBOK[2].SetActive(false);
-            GameObject gameObject27 = Instantiate(GOLD_KUBOK_PREFAB, RACING_KUBOK[2].transform.position, RACING_KUBOK[2].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, RACING_KUBOK[2].transform.position, RACING_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("HILL_SEASON_1") == 3)
         {
             VOSXOD_KUBOK[0].SetActive(false);
-            GameObject gameObject28 = Instantiate(BRONZE_KUBOK_PREFAB, VOSXOD_KUBOK[0].transform.position, VOSXOD_KUBOK[0].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, VOSXOD_KUBOK[0].transform.position, VOSXOD_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("HILL_SEASON_1") == 2)
         {
             VOSXOD_KUBOK[0].SetActive(false);
-            GameObject gameObject29 = Instantiate(SILVER_KUBOK_PREFAB, VOSXOD_KUBOK[0].transform.position, VOSXOD_KUBOK[0].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, VOSXOD_KUBOK[0].transform.position, VOSXOD_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("HILL_SEASON_1") == 1)
         {
             VOSXOD_KUBOK[0].SetActive(false);
-            GameObject gameObject30 = Instantiate(GOLD_KUBOK_PREFAB, VOSXOD_KUBOK[0].transform.position, VOSXOD_KUBOK[0].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, VOSXOD_KUBOK[0].transform.position, VOSXOD_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("HILL_SEASON_2") == 3)
         {
             VOSXOD_KUBOK[1].SetActive(false);
-            GameObject gameObject31 = Instantiate(BRONZE_KUBOK_PREFAB, VOSXOD_KUBOK[1].transform.position, VOSXOD_KUBOK[1].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, VOSXOD_KUBOK[1].transform.position, VOSXOD_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("HILL_SEASON_2") == 2)
         {
             VOSXOD_KUBOK[1].SetActive(false);
-            GameObject gameObject32 = Instantiate(SILVER_KUBOK_PREFAB, VOSXOD_KUBOK[1].transform.position, VOSXOD_KUBOK[1].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, VOSXOD_KUBOK[1].transform.position, VOSXOD_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("HILL_SEASON_2") == 1)
         {
             VOSXOD_KUBOK[1].SetActive(false);
-            GameObject gameObject33 = Instantiate(GOLD_KUBOK_PREFAB, VOSXOD_KUBOK[1].transform.position, VOSXOD_KUBOK[1].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, VOSXOD_KUBOK[1].transform.position, VOSXOD_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("HILL_SEASON_3") == 3)
         {
             VOSXOD_KUBOK[2].SetActive(false);
-            GameObject gameObject34 = Instantiate(BRONZE_KUBOK_PREFAB, VOSXOD_KUBOK[2].transform.position, VOSXOD_KUBOK[2].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, VOSXOD_KUBOK[2].transform.position, VOSXOD_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("HILL_SEASON_3") == 2)
         {
             VOSXOD_KUBOK[2].SetActive(false);
-            GameObject gameObject35 = Instantiate(SILVER_KUBOK_PREFAB, VOSXOD_KUBOK[2].transform.position, VOSXOD_KUBOK[2].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, VOSXOD_KUBOK[2].transform.position, VOSXOD_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("HILL_SEASON_3") == 1)
         {
             VOSXOD_KUBOK[2].SetActive(false);
-            GameObject gameObject36 = Instantiate(GOLD_KUBOK_PREFAB, VOSXOD_KUBOK[2].transform.position, VOSXOD_KUBOK[2].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, VOSXOD_KUBOK[2].transform.position, VOSXOD_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("TRAFFIC_SEASON_1") == 3)
         {
             TRAFFIC_KUBOK[0].SetActive(false);
-            GameObject gameObject37 = Instantiate(BRONZE_KUBOK_PREFAB, TRAFFIC_KUBOK[0].transform.position, TRAFFIC_KUBOK[0].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, TRAFFIC_KUBOK[0].transform.position, TRAFFIC_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("TRAFFIC_SEASON_1") == 2)
         {
             TRAFFIC_KUBOK[0].SetActive(false);
-            GameObject gameObject38 = Instantiate(SILVER_KUBOK_PREFAB, TRAFFIC_KUBOK[0].transform.position, TRAFFIC_KUBOK[0].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, TRAFFIC_KUBOK[0].transform.position, TRAFFIC_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("TRAFFIC_SEASON_1") == 1)
         {
             TRAFFIC_KUBOK[0].SetActive(false);
-            GameObject gameObject39 = Instantiate(GOLD_KUBOK_PREFAB, TRAFFIC_KUBOK[0].transform.position, TRAFFIC_KUBOK[0].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, TRAFFIC_KUBOK[0].transform.position, TRAFFIC_KUBOK[0].transform.rotation);
         }
         if (PlayerPrefs.GetInt("TRAFFIC_SEASON_2") == 3)
         {
             TRAFFIC_KUBOK[1].SetActive(false);
-            GameObject gameObject40 = Instantiate(BRONZE_KUBOK_PREFAB, TRAFFIC_KUBOK[1].transform.position, TRAFFIC_KUBOK[1].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, TRAFFIC_KUBOK[1].transform.position, TRAFFIC_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("TRAFFIC_SEASON_2") == 2)
         {
             TRAFFIC_KUBOK[1].SetActive(false);
-            GameObject gameObject41 = Instantiate(SILVER_KUBOK_PREFAB, TRAFFIC_KUBOK[1].transform.position, TRAFFIC_KUBOK[1].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, TRAFFIC_KUBOK[1].transform.position, TRAFFIC_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("TRAFFIC_SEASON_2") == 1)
         {
             TRAFFIC_KUBOK[1].SetActive(false);
-            GameObject gameObject42 = Instantiate(GOLD_KUBOK_PREFAB, TRAFFIC_KUBOK[1].transform.position, TRAFFIC_KUBOK[1].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, TRAFFIC_KUBOK[1].transform.position, TRAFFIC_KUBOK[1].transform.rotation);
         }
         if (PlayerPrefs.GetInt("TRAFFIC_SEASON_3") == 3)
         {
             TRAFFIC_KUBOK[2].SetActive(false);
-            GameObject gameObject43 = Instantiate(BRONZE_KUBOK_PREFAB, TRAFFIC_KUBOK[2].transform.position, TRAFFIC_KUBOK[2].transform.rotation);
+            Instantiate(BRONZE_KUBOK_PREFAB, TRAFFIC_KUBOK[2].transform.position, TRAFFIC_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("TRAFFIC_SEASON_3") == 2)
         {
             TRAFFIC_KUBOK[2].SetActive(false);
-            GameObject gameObject44 = Instantiate(SILVER_KUBOK_PREFAB, TRAFFIC_KUBOK[2].transform.position, TRAFFIC_KUBOK[2].transform.rotation);
+            Instantiate(SILVER_KUBOK_PREFAB, TRAFFIC_KUBOK[2].transform.position, TRAFFIC_KUBOK[2].transform.rotation);
         }
         if (PlayerPrefs.GetInt("TRAFFIC_SEASON_3") == 1)
         {
             TRAFFIC_KUBOK[2].SetActive(false);
-            GameObject gameObject45 = Instantiate(GOLD_KUBOK_PREFAB, TRAFFIC_KUBOK[2].transform.position, TRAFFIC_KUBOK[2].transform.rotation);
+            Instantiate(GOLD_KUBOK_PREFAB, TRAFFIC_KUBOK[2].transform.position, TRAFFIC_KUBOK[2].transform.rotation);
         }
     }
 }
