@@ -58,11 +58,9 @@ public class CARRER_PROFILE : MonoBehaviour {
 
 	void Update () {
 		
-		bool x;
-		x = true;
 		// The create button unlocks only after both fields have been submitted with text. Nothing
 		// shown here locks it again or clears n and m.
-		if (m == x && n == x) {
+		if (m && n) {
 
 			CREATE_BUTTON.interactable = true;
 

@@ -49,7 +49,6 @@ public class HILL_MANAGER : MonoBehaviour {
 
     void OPEN_SEASON()
     {
-        bool yes = true;
         if (CURRENT_SEASON == 1)
         {
             SEASON1.SetActive(true);
@@ -95,14 +94,14 @@ public class HILL_MANAGER : MonoBehaviour {
         }
         // Season 2 stays locked while key HILL21 is 0, and season 3 while HILL43 is 0. The check
         // runs after the panel was activated, so its buttons have already added to the total.
-        if (PlayerPrefs.GetInt("HILL21") == 0 & SEASON2.activeInHierarchy == yes)
+        if (PlayerPrefs.GetInt("HILL21") == 0 & SEASON2.activeInHierarchy)
         {
             SEASON2.SetActive(false);
             CLOSED_SEASON.SetActive(true);
             CLOSED_SEASON_ADD_2.SetActive(true);
             CLOSED_SEASON_ADD_3.SetActive(false);
         }
-        if (PlayerPrefs.GetInt("HILL43") == 0 & SEASON3.activeInHierarchy == yes)
+        if (PlayerPrefs.GetInt("HILL43") == 0 & SEASON3.activeInHierarchy)
         {
             SEASON3.SetActive(false);
             CLOSED_SEASON.SetActive(true);

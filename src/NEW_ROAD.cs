@@ -13,7 +13,6 @@ public class NEW_ROAD : MonoBehaviour {
 
 	void OnTriggerEnter(Collider car2)
 	{
-		bool dt = true;
 		if (car2.gameObject.tag == "Player" && !create)
 		{
 			TRAFFIC_MANAGMENT.TRAFFIC_CREATE = true;
@@ -59,7 +58,7 @@ public class NEW_ROAD : MonoBehaviour {
 			}
 			// A 3 gives a tunnel only if the last section was not one; after a tunnel it falls
 			// back to the standard road, so tunnels never come twice in a row.
-			if (RND == 3 && TRAFFIC_MANAGMENT.TUNELPOINT == dt)
+			if (RND == 3 && TRAFFIC_MANAGMENT.TUNELPOINT)
 			{
 				TRAFFIC_MANAGMENT.TUNELPOINT = false;
 				TRAFFIC_MANAGMENT.BENZPOINT = false;

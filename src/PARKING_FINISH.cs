@@ -21,8 +21,6 @@ public class PARKING_FINISH : MonoBehaviour
 
     private void OnTriggerStay(Collider car)
     {
-        bool flag = true;
-
         if (car.gameObject.tag == "Player")
         {
             // Levels without a trailer finish once speed drops under 1. The FINISH check makes
@@ -32,12 +30,12 @@ public class PARKING_FINISH : MonoBehaviour
                 PARING_MANAGER.FINISH = true;
             }
             // Trailer levels also need PRICEP_AI.PRICEP_ before they finish.
-            if (this.player.GetComponent<RCC_CarControllerV3>().speed < 1f & !PARING_MANAGER.FINISH & PARING_MANAGER.NEED_TRAILER == flag & PRICEP_AI.PRICEP_ == flag)
+            if (this.player.GetComponent<RCC_CarControllerV3>().speed < 1f & !PARING_MANAGER.FINISH & PARING_MANAGER.NEED_TRAILER & PRICEP_AI.PRICEP_)
             {
                 PARING_MANAGER.FINISH = true;
             }
             // Red while a required trailer is missing, green otherwise.
-            if (PARING_MANAGER.NEED_TRAILER == flag & !PRICEP_AI.PRICEP_)
+            if (PARING_MANAGER.NEED_TRAILER & !PRICEP_AI.PRICEP_)
             {
                 this.SPR1.gameObject.GetComponent<SpriteRenderer>().color = new Color(255f, 0f, 0f, 0.6f);
                 this.SPR2.gameObject.GetComponent<SpriteRenderer>().color = new Color(255f, 0f, 0f, 0.6f);

@@ -64,7 +64,6 @@ public class PARKING_MANAGER : MonoBehaviour
     /// </summary>
     private void OPEN_SEASON()
     {
-        bool flag = true;
         if (this.CURRENT_SEASON == 1)
         {
             this.SEASON1.SetActive(true);
@@ -119,14 +118,14 @@ public class PARKING_MANAGER : MonoBehaviour
         // The season panel is activated first and only then swapped for the closed panel, so a
         // locked season still passes through OnEnable. Season 2 locks while PARKING_MEDAL20 is
         // above 3, and season 3 while PARKING_MEDAL41 is above 3.
-        if (PlayerPrefs.GetInt("PARKING_MEDAL20") > 3 & this.SEASON2.activeInHierarchy == flag)
+        if (PlayerPrefs.GetInt("PARKING_MEDAL20") > 3 & this.SEASON2.activeInHierarchy)
         {
             this.SEASON2.SetActive(false);
             this.CLOSED_SEASON.SetActive(true);
             this.CLOSED_SEASON_ADD_2.SetActive(true);
             this.CLOSED_SEASON_ADD_3.SetActive(false);
         }
-        if (PlayerPrefs.GetInt("PARKING_MEDAL41") > 3 & this.SEASON3.activeInHierarchy == flag)
+        if (PlayerPrefs.GetInt("PARKING_MEDAL41") > 3 & this.SEASON3.activeInHierarchy)
         {
             this.SEASON3.SetActive(false);
             this.CLOSED_SEASON.SetActive(true);

@@ -51,9 +51,7 @@ public class RALLY_MANAGER : MonoBehaviour
     OPEN_SEASON ();
   }
   private void OPEN_SEASON(){
-    // OPEN is only compared with activeInHierarchy, so a lock applies only when that season's
-    // panel is the one showing.
-    bool OPEN = true;
+    // A lock below applies only when that season's panel is the one showing.
     if (CURRENT_SEASON == 1) {
       SEASON1.SetActive (true);
       SEASON2.SetActive (false);
@@ -98,13 +96,13 @@ public class RALLY_MANAGER : MonoBehaviour
 
     // Medal code 4 on the last level of the previous season (20 for season 2, 41 for season 3)
     // swaps the season for the closed panel. ADD_2 or ADD_3 selects which closed notice is shown.
-    if (PlayerPrefs.GetInt ("RALLY_MEDAL20") == 4 && SEASON2.activeInHierarchy == OPEN) {
+    if (PlayerPrefs.GetInt ("RALLY_MEDAL20") == 4 && SEASON2.activeInHierarchy) {
       SEASON2.SetActive (false);
       CLOSED_SEASON.SetActive (true);
       CLOSED_SEASON_ADD_2.SetActive (true);
       CLOSED_SEASON_ADD_3.SetActive (false);
     }
-	  if (PlayerPrefs.GetInt ("RALLY_MEDAL41") == 4 && SEASON3.activeInHierarchy == OPEN) {
+	  if (PlayerPrefs.GetInt ("RALLY_MEDAL41") == 4 && SEASON3.activeInHierarchy) {
 		SEASON3.SetActive (false);
         CLOSED_SEASON.SetActive (true);
 	    CLOSED_SEASON_ADD_3.SetActive (true);
