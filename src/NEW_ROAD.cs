@@ -36,7 +36,7 @@ public class NEW_ROAD : MonoBehaviour {
 				TRAFFIC_MANAGMENT.TUNELPOINT = false;
 				TRAFFIC_MANAGMENT.BENZPOINT = false;
 				STANDART_ROAD = GameObject.Find("/[PREFAB_STANDART]");
-				GameObject otr1 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation) as GameObject;
+				GameObject otr1 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
 				// The clone takes the template's active state, so it is switched on explicitly.
 				otr1.SetActive(true);
 			}
@@ -45,7 +45,7 @@ public class NEW_ROAD : MonoBehaviour {
 				TRAFFIC_MANAGMENT.TUNELPOINT = false;
 				TRAFFIC_MANAGMENT.BENZPOINT = false;
 				STANDART_ROAD = GameObject.Find("/[PREFAB_STANDART]");
-				GameObject otr2 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation) as GameObject;
+				GameObject otr2 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
 				otr2.SetActive(true);
 			}
 			if (RND == 2)
@@ -53,7 +53,7 @@ public class NEW_ROAD : MonoBehaviour {
 				TRAFFIC_MANAGMENT.TUNELPOINT = false;
 				TRAFFIC_MANAGMENT.BENZPOINT = false;
 				STANDART_ROAD = GameObject.Find("/[PREFAB_INDUSTRIAL]");
-				GameObject otr3 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation) as GameObject;
+				GameObject otr3 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
 				otr3.SetActive(true);
 			}
 			// A 3 gives a tunnel only if the last section was not one; after a tunnel it falls
@@ -63,14 +63,14 @@ public class NEW_ROAD : MonoBehaviour {
 				TRAFFIC_MANAGMENT.TUNELPOINT = false;
 				TRAFFIC_MANAGMENT.BENZPOINT = false;
 				STANDART_ROAD = GameObject.Find("/[PREFAB_STANDART]");
-				GameObject otr4 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation) as GameObject;
+				GameObject otr4 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
 				otr4.SetActive(true);
 			} else if (RND == 3 && !TRAFFIC_MANAGMENT.TUNELPOINT)
             {
 				TRAFFIC_MANAGMENT.BENZPOINT = false;
 				TRAFFIC_MANAGMENT.TUNELPOINT = true;
 				STANDART_ROAD = GameObject.Find("/[PREFAB_TUNEL]");
-				GameObject otr4 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation) as GameObject;
+				GameObject otr4 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
 				otr4.SetActive(true);
 			}
 			if (RND == 4)
@@ -78,7 +78,7 @@ public class NEW_ROAD : MonoBehaviour {
 				TRAFFIC_MANAGMENT.TUNELPOINT = false;
 				TRAFFIC_MANAGMENT.BENZPOINT = false;
 				STANDART_ROAD = GameObject.Find("/[PREFAB_FIELD]");
-				GameObject otr5 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation) as GameObject;
+				GameObject otr5 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
 				otr5.SetActive(true);
 			}
 			if (RND == 5)
@@ -86,7 +86,7 @@ public class NEW_ROAD : MonoBehaviour {
 				TRAFFIC_MANAGMENT.TUNELPOINT = false;
 				TRAFFIC_MANAGMENT.BENZPOINT = false;
 				STANDART_ROAD = GameObject.Find("/[PREFAB_CITY]");
-				GameObject otr1 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation) as GameObject;
+				GameObject otr1 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
 				otr1.SetActive(true);
 			}
 			if (RND == 6)
@@ -94,7 +94,7 @@ public class NEW_ROAD : MonoBehaviour {
 				TRAFFIC_MANAGMENT.TUNELPOINT = false;
 				TRAFFIC_MANAGMENT.BENZPOINT = false;
 				STANDART_ROAD = GameObject.Find("/[PREFAB_VILLAGE]");
-				GameObject otr2 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation) as GameObject;
+				GameObject otr2 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
 				otr2.SetActive(true);
 			}
 			if (RND == 7)
@@ -102,7 +102,7 @@ public class NEW_ROAD : MonoBehaviour {
 				TRAFFIC_MANAGMENT.TUNELPOINT = false;
 				TRAFFIC_MANAGMENT.BENZPOINT = false;
 				STANDART_ROAD = GameObject.Find("/[PREFAB_STANDART]");
-				GameObject otr3 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation) as GameObject;
+				GameObject otr3 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
 				otr3.SetActive(true);
 			}
 				if (RND == 222)
@@ -111,7 +111,7 @@ public class NEW_ROAD : MonoBehaviour {
 					TRAFFIC_MANAGMENT.BENZPOINT = true;
 					STANDART_ROAD = GameObject.Find("/[PREFAB_BENZIN]");
 					TRAFFIC_MANAGMENT.BENZ_NEAR = true;
-					GameObject otr4 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation) as GameObject;
+					GameObject otr4 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
 					otr4.SetActive(true);
 				}
 		}
