@@ -7,7 +7,7 @@ using UnityEngine;
 public class NEW_ROAD : MonoBehaviour {
 
 	public Transform END;
-	GameObject STANDART_ROAD;
+	GameObject ROAD_PREFAB;
 	int RND;
 	bool create;
 
@@ -35,26 +35,26 @@ public class NEW_ROAD : MonoBehaviour {
 			{
 				TRAFFIC_MANAGMENT.TUNELPOINT = false;
 				TRAFFIC_MANAGMENT.BENZPOINT = false;
-				STANDART_ROAD = GameObject.Find("/[PREFAB_STANDART]");
-				GameObject otr1 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
+				ROAD_PREFAB = GameObject.Find("/[PREFAB_STANDART]");
+				GameObject section = Instantiate(ROAD_PREFAB,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
 				// The clone takes the template's active state, so it is switched on explicitly.
-				otr1.SetActive(true);
+				section.SetActive(true);
 			}
 			if (RND == 1)
 			{
 				TRAFFIC_MANAGMENT.TUNELPOINT = false;
 				TRAFFIC_MANAGMENT.BENZPOINT = false;
-				STANDART_ROAD = GameObject.Find("/[PREFAB_STANDART]");
-				GameObject otr2 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
-				otr2.SetActive(true);
+				ROAD_PREFAB = GameObject.Find("/[PREFAB_STANDART]");
+				GameObject section = Instantiate(ROAD_PREFAB,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
+				section.SetActive(true);
 			}
 			if (RND == 2)
 			{
 				TRAFFIC_MANAGMENT.TUNELPOINT = false;
 				TRAFFIC_MANAGMENT.BENZPOINT = false;
-				STANDART_ROAD = GameObject.Find("/[PREFAB_INDUSTRIAL]");
-				GameObject otr3 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
-				otr3.SetActive(true);
+				ROAD_PREFAB = GameObject.Find("/[PREFAB_INDUSTRIAL]");
+				GameObject section = Instantiate(ROAD_PREFAB,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
+				section.SetActive(true);
 			}
 			// A 3 gives a tunnel only if the last section was not one; after a tunnel it falls
 			// back to the standard road, so tunnels never come twice in a row.
@@ -62,57 +62,57 @@ public class NEW_ROAD : MonoBehaviour {
 			{
 				TRAFFIC_MANAGMENT.TUNELPOINT = false;
 				TRAFFIC_MANAGMENT.BENZPOINT = false;
-				STANDART_ROAD = GameObject.Find("/[PREFAB_STANDART]");
-				GameObject otr4 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
-				otr4.SetActive(true);
+				ROAD_PREFAB = GameObject.Find("/[PREFAB_STANDART]");
+				GameObject section = Instantiate(ROAD_PREFAB,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
+				section.SetActive(true);
 			} else if (RND == 3 && !TRAFFIC_MANAGMENT.TUNELPOINT)
             {
 				TRAFFIC_MANAGMENT.BENZPOINT = false;
 				TRAFFIC_MANAGMENT.TUNELPOINT = true;
-				STANDART_ROAD = GameObject.Find("/[PREFAB_TUNEL]");
-				GameObject otr4 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
-				otr4.SetActive(true);
+				ROAD_PREFAB = GameObject.Find("/[PREFAB_TUNEL]");
+				GameObject section = Instantiate(ROAD_PREFAB,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
+				section.SetActive(true);
 			}
 			if (RND == 4)
 			{
 				TRAFFIC_MANAGMENT.TUNELPOINT = false;
 				TRAFFIC_MANAGMENT.BENZPOINT = false;
-				STANDART_ROAD = GameObject.Find("/[PREFAB_FIELD]");
-				GameObject otr5 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
-				otr5.SetActive(true);
+				ROAD_PREFAB = GameObject.Find("/[PREFAB_FIELD]");
+				GameObject section = Instantiate(ROAD_PREFAB,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
+				section.SetActive(true);
 			}
 			if (RND == 5)
 			{
 				TRAFFIC_MANAGMENT.TUNELPOINT = false;
 				TRAFFIC_MANAGMENT.BENZPOINT = false;
-				STANDART_ROAD = GameObject.Find("/[PREFAB_CITY]");
-				GameObject otr1 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
-				otr1.SetActive(true);
+				ROAD_PREFAB = GameObject.Find("/[PREFAB_CITY]");
+				GameObject section = Instantiate(ROAD_PREFAB,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
+				section.SetActive(true);
 			}
 			if (RND == 6)
 			{
 				TRAFFIC_MANAGMENT.TUNELPOINT = false;
 				TRAFFIC_MANAGMENT.BENZPOINT = false;
-				STANDART_ROAD = GameObject.Find("/[PREFAB_VILLAGE]");
-				GameObject otr2 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
-				otr2.SetActive(true);
+				ROAD_PREFAB = GameObject.Find("/[PREFAB_VILLAGE]");
+				GameObject section = Instantiate(ROAD_PREFAB,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
+				section.SetActive(true);
 			}
 			if (RND == 7)
 			{
 				TRAFFIC_MANAGMENT.TUNELPOINT = false;
 				TRAFFIC_MANAGMENT.BENZPOINT = false;
-				STANDART_ROAD = GameObject.Find("/[PREFAB_STANDART]");
-				GameObject otr3 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
-				otr3.SetActive(true);
+				ROAD_PREFAB = GameObject.Find("/[PREFAB_STANDART]");
+				GameObject section = Instantiate(ROAD_PREFAB,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
+				section.SetActive(true);
 			}
 				if (RND == 222)
 				{
 					TRAFFIC_MANAGMENT.TUNELPOINT = false;
 					TRAFFIC_MANAGMENT.BENZPOINT = true;
-					STANDART_ROAD = GameObject.Find("/[PREFAB_BENZIN]");
+					ROAD_PREFAB = GameObject.Find("/[PREFAB_BENZIN]");
 					TRAFFIC_MANAGMENT.BENZ_NEAR = true;
-					GameObject otr4 = Instantiate(STANDART_ROAD,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
-					otr4.SetActive(true);
+					GameObject section = Instantiate(ROAD_PREFAB,new Vector3(END.transform.position.x+263.5f,0,TRAFFIC_MANAGMENT.SMECH_ROAD),transform.rotation);
+					section.SetActive(true);
 				}
 		}
 	}
