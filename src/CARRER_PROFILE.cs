@@ -19,8 +19,8 @@ public class CARRER_PROFILE : MonoBehaviour {
 	public AudioClip CLICK;
 	public AudioClip CREATE_CLIP;
 
-	private bool n;
-	private bool m;
+	private bool NOMER_ENTERED;
+	private bool REGION_ENTERED;
 
 	public void END_NOMER(){
 
@@ -30,7 +30,7 @@ public class CARRER_PROFILE : MonoBehaviour {
 		// OnEnable.
 		if (FILED1.GetComponent <InputField>().text.Length > 0) {
 		
-			n = true;
+			NOMER_ENTERED = true;
 			
 			PlayerPrefs.SetString("NOMER", FILED1.GetComponent <InputField>().text);
 			PlayerPrefs.Save();
@@ -47,7 +47,7 @@ public class CARRER_PROFILE : MonoBehaviour {
 		// reset.
 		if (FILED2.GetComponent <InputField>().text.Length > 0) {
 			
-			m = true;
+			REGION_ENTERED = true;
 			
 			PlayerPrefs.SetString("REGION", FILED2.GetComponent <InputField>().text);
 			PlayerPrefs.Save();
@@ -59,8 +59,8 @@ public class CARRER_PROFILE : MonoBehaviour {
 	void Update () {
 		
 		// The create button unlocks only after both fields have been submitted with text. Nothing
-		// shown here locks it again or clears n and m.
-		if (m && n) {
+		// shown here locks it again or clears NOMER_ENTERED and REGION_ENTERED.
+		if (REGION_ENTERED && NOMER_ENTERED) {
 
 			CREATE_BUTTON.interactable = true;
 
@@ -120,9 +120,9 @@ public class CARRER_PROFILE : MonoBehaviour {
 
 		// Keys have no separator before the index, for example "PAZL_PART" + 3 gives "PAZL_PART3".
 		// This loop covers PAZL_PART0 to PAZL_PART24.
-		for (var i2 = 0; i2 < 25; i2++) {
+		for (var i = 0; i < 25; i++) {
 
-			PlayerPrefs.SetInt ("PAZL_PART" + i2, 0);
+			PlayerPrefs.SetInt ("PAZL_PART" + i, 0);
 
 		}
 
@@ -133,16 +133,16 @@ public class CARRER_PROFILE : MonoBehaviour {
 		PlayerPrefs.SetInt ("CURRENT_TIME", 7);
 
 		// BOOK_0 to BOOK_16.
-		for (var i3 = 0; i3 < 17; i3++) {
+		for (var i = 0; i < 17; i++) {
 
-			PlayerPrefs.SetInt ("BOOK_" + i3, 0);
+			PlayerPrefs.SetInt ("BOOK_" + i, 0);
 
 		}
 
 		// Starts at 1, so UPG_ITEM1 to UPG_ITEM11 are reset and UPG_ITEM0 is not touched.
-		for (var i4 = 1; i4 < 12; i4++) {
+		for (var i = 1; i < 12; i++) {
 
-			PlayerPrefs.SetInt ("UPG_ITEM" + i4, 0);
+			PlayerPrefs.SetInt ("UPG_ITEM" + i, 0);
 
 		}
 
@@ -207,34 +207,34 @@ public class CARRER_PROFILE : MonoBehaviour {
 
 		// ZADANIE_0 to ZADANIE_29. CARRER_MANAGER hides the FUEL and REMONT offers while ZADANIE_0
 		// is 0.
-		for (var i5 = 0; i5 < 30; i5++) {
+		for (var i = 0; i < 30; i++) {
 
-			PlayerPrefs.SetInt ("ZADANIE_" + i5, 0);
+			PlayerPrefs.SetInt ("ZADANIE_" + i, 0);
 
 		}	
 
 		// HOUSE_1 to HOUSE_9, and HOUSE_ARENDA1 to HOUSE_ARENDA9 below. Index 0 is never reset.
-		for (var i6 = 1; i6 < 10; i6++) {
+		for (var i = 1; i < 10; i++) {
 
-			PlayerPrefs.SetInt ("HOUSE_" + i6, 0);
+			PlayerPrefs.SetInt ("HOUSE_" + i, 0);
 
 		}
 
-		for (var i7 = 1; i7 < 10; i7++) {
+		for (var i = 1; i < 10; i++) {
 			
-			PlayerPrefs.SetInt ("HOUSE_ARENDA" + i7, 0);
+			PlayerPrefs.SetInt ("HOUSE_ARENDA" + i, 0);
 			
 		}
 
-		for (var i8 = 0; i8 < 30; i8++) {
+		for (var i = 0; i < 30; i++) {
 
-			PlayerPrefs.SetInt ("SKIN" + i8, 0);
+			PlayerPrefs.SetInt ("SKIN" + i, 0);
 
 		}
 
-		for (var i9 = 0; i9 < 23; i9++) {
+		for (var i = 0; i < 23; i++) {
 
-			PlayerPrefs.SetInt ("ITEM_" + i9, 0);
+			PlayerPrefs.SetInt ("ITEM_" + i, 0);
 
 		}	
 
