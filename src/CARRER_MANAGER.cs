@@ -362,7 +362,7 @@ public class CARRER_MANAGER : MonoBehaviour {
 
 		// Closing the targets panel can lead straight into the completion panel. Blur is switched
 		// off and then back on within the same call.
-		if (TARGETS_.COKMPLETE) {
+		if (TARGETS_.COMPLETE) {
 
 			COMPLETE_UI.SetActive (true);
 			CARRER_UI.SetActive (false);

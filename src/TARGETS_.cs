@@ -5,5 +5,5 @@ using UnityEngine;
 /// </summary>
 public class TARGETS_
 {
-    public static bool COKMPLETE;
+    public static bool COMPLETE;
 }

@@ -78,7 +78,7 @@ namespace Game.Tests
             var s = Scene.Run(Started + "new career CARRER_MANAGER\nactive career.COMPLETE_UI false\ncall " + M + "OPEN_TARGETS\ncall " + M + "CLOSE_TARGETS");
             Assert.Equal("false", s.Print("career.COMPLETE_UI.activeSelf"));
             Assert.Equal("true", s.Print("career.CARRER_UI.activeSelf"));
-            s.Do("set TARGETS_.COKMPLETE true\ncall " + M + "OPEN_TARGETS\ncall " + M + "CLOSE_TARGETS");
+            s.Do("set TARGETS_.COMPLETE true\ncall " + M + "OPEN_TARGETS\ncall " + M + "CLOSE_TARGETS");
             Assert.Equal("false", s.Print("career.TARGETS_UI.activeSelf"));
             Assert.Equal("true", s.Print("career.COMPLETE_UI.activeSelf"));
             Assert.Equal("false", s.Print("career.CARRER_UI.activeSelf"));
