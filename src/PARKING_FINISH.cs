@@ -37,17 +37,17 @@ public class PARKING_FINISH : MonoBehaviour
             // Red while a required trailer is missing, green otherwise.
             if (PARING_MANAGER.NEED_TRAILER & !PRICEP_AI.PRICEP_)
             {
-                this.SPR1.gameObject.GetComponent<SpriteRenderer>().color = new Color(255f, 0f, 0f, 0.6f);
-                this.SPR2.gameObject.GetComponent<SpriteRenderer>().color = new Color(255f, 0f, 0f, 0.6f);
+                this.SPR1.GetComponent<SpriteRenderer>().color = new Color(255f, 0f, 0f, 0.6f);
+                this.SPR2.GetComponent<SpriteRenderer>().color = new Color(255f, 0f, 0f, 0.6f);
                 base.gameObject.GetComponent<SpriteRenderer>().color = new Color(255f, 0f, 0f, 0.6f);
-                this.SPR3.gameObject.GetComponent<SpriteRenderer>().color = new Color(255f, 0f, 0f, 0.6f);
+                this.SPR3.GetComponent<SpriteRenderer>().color = new Color(255f, 0f, 0f, 0.6f);
             }
             else
             {
-                this.SPR1.gameObject.GetComponent<SpriteRenderer>().color = new Color(0f, 255f, 0f, 0.6f);
-                this.SPR2.gameObject.GetComponent<SpriteRenderer>().color = new Color(0f, 255f, 0f, 0.6f);
+                this.SPR1.GetComponent<SpriteRenderer>().color = new Color(0f, 255f, 0f, 0.6f);
+                this.SPR2.GetComponent<SpriteRenderer>().color = new Color(0f, 255f, 0f, 0.6f);
                 base.gameObject.GetComponent<SpriteRenderer>().color = new Color(0f, 255f, 0f, 0.6f);
-                this.SPR3.gameObject.GetComponent<SpriteRenderer>().color = new Color(0f, 255f, 0f, 0.6f);
+                this.SPR3.GetComponent<SpriteRenderer>().color = new Color(0f, 255f, 0f, 0.6f);
             }
         }
     }
@@ -56,10 +56,10 @@ public class PARKING_FINISH : MonoBehaviour
         if (car.gameObject.tag == "Player")
         {
             // Leaving restores the neutral white tint at 0.9 alpha.
-            this.SPR1.gameObject.GetComponent<SpriteRenderer>().color = new Color(255f, 255f, 255f, 0.9f);
-            this.SPR2.gameObject.GetComponent<SpriteRenderer>().color = new Color(255f, 255f, 255f, 0.9f);
+            this.SPR1.GetComponent<SpriteRenderer>().color = new Color(255f, 255f, 255f, 0.9f);
+            this.SPR2.GetComponent<SpriteRenderer>().color = new Color(255f, 255f, 255f, 0.9f);
             base.gameObject.GetComponent<SpriteRenderer>().color = new Color(255f, 255f, 255f, 0.9f);
-            this.SPR3.gameObject.GetComponent<SpriteRenderer>().color = new Color(255f, 255f, 255f, 0.9f);
+            this.SPR3.GetComponent<SpriteRenderer>().color = new Color(255f, 255f, 255f, 0.9f);
         }
     }
 }
