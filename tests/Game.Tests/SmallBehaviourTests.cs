@@ -164,7 +164,7 @@ frames 1");
             s.Do("active flash.ON_BUT false\nactive flash true\nframes 1");
             Assert.Equal("flash (inactive)", s.Print("flash"));
             s.Do("seconds 0.6");
-            Assert.Equal("true", s.Print("lamp.FLICK.bal"));
+            Assert.Equal("true", s.Print("lamp.FLICK.falling"));
             s.Do("frames 20");
             Assert.Equal(0.6, double.Parse(s.Print("lamp.Light.intensity")), 3);
         }
