@@ -31,24 +31,23 @@ public class AUTO_HIDE_MSG : MonoBehaviour
 
 	private void Update()
 	{
-		bool flag = true;
 		if (this.SHOW_TIME > 0f)
 		{
 			// A popup flagged both LOAD and SAVE closes at once, unless LICE or LEVEL_UP_UI is
 			// set.
-			if (this.LOAD == flag & this.SAVE == flag & !this.LICE & !this.LEVEL_UP_UI)
+			if (this.LOAD & this.SAVE & !this.LICE & !this.LEVEL_UP_UI)
 			{
 				this.SHOW_TIME = 0f;
 			}
 			// While GAME.BLUR_UI is on, ordinary popups hide immediately.
-			if (GAME.BLUR_UI == flag & !this.LICE & !this.LEVEL_UP_UI)
+			if (GAME.BLUR_UI & !this.LICE & !this.LEVEL_UP_UI)
 			{
 				this.SHOW_TIME = 5f;
 				base.gameObject.SetActive(false);
 			}
 			// BENZ_LOW showing, or SLEEP_LOW outside a save popup, ends the popup this frame;
 			// passenger-window popups ignore both.
-			if (!this.is_PASSENGER_WINDOW && (this.BENZ_LOW.activeInHierarchy || (this.SLEEP_LOW.activeInHierarchy == flag && !this.SAVE)))
+			if (!this.is_PASSENGER_WINDOW && (this.BENZ_LOW.activeInHierarchy || (this.SLEEP_LOW.activeInHierarchy && !this.SAVE)))
 			{
 				this.SHOW_TIME = 0f;
 			}

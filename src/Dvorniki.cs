@@ -24,7 +24,7 @@ public class Dvorniki : MonoBehaviour
         // Toggles on button release, so holding the button flips the state only once.
         if (GAME.JOYSTICK_ENABLE == 1 && Input.GetButtonUp("DVORNIKI_JOYSTICK"))
         {
-            Debug.Log((object)Dvorniki.SWITCH);
+            Debug.Log(Dvorniki.SWITCH);
             Dvorniki.SWITCH = !Dvorniki.SWITCH;
         }
         // Runs every frame, so with the engine off the wipers and both headlight beams stay forced

@@ -8,6 +8,6 @@ public class FOR_MAP_STRELKA : MonoBehaviour
     private void Update()
     {
         // rotation.y is a quaternion component, not a yaw angle in degrees.
-        Debug.Log((object)this.ZIL.transform.rotation.y);
+        Debug.Log(this.ZIL.transform.rotation.y);
     }
 }

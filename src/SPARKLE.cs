@@ -18,7 +18,7 @@ public class SPARKLE : MonoBehaviour
             if (rnd == 1 && Vector3.Distance(gameObject.transform.position, Camera.main.transform.position) < 100)
             {
                 AudioSource.PlayClipAtPoint(SOUND_EFFECT, transform.position);
-                GameObject obj3 = Instantiate(SPARK, transform.position + new Vector3(0, -1.3f, 0), transform.rotation);
+                Instantiate(SPARK, transform.position + new Vector3(0, -1.3f, 0), transform.rotation);
             }
         }
     }
