@@ -354,11 +354,9 @@ public class RADIO_ : MonoBehaviour {
   }
   public void NEXT_BUTTON()
   {
-      // FALSE holds true, so stepping happens only while RADIO_MANAGER is active, that is, while
-      // the local radio is on.
-      bool FALSE = true;
+      // Stepping happens only while RADIO_MANAGER is active, that is, while the local radio is on.
       SONG_NAME.GetComponent<Text>().text = "..........";
-      if(RADIO_MANAGER.activeInHierarchy == FALSE & RADIO_MANAGER.GetComponent<music>().name != string.Empty)
+      if(RADIO_MANAGER.activeInHierarchy & RADIO_MANAGER.GetComponent<music>().name != string.Empty)
       { 
           RADIO_MANAGER.GetComponent<music> ().enabled = true;
 
@@ -403,9 +401,8 @@ public class RADIO_ : MonoBehaviour {
 
     public void PREV_BUTTON()
     {
-      bool FALSE = true;
       SONG_NAME.GetComponent<Text>().text = "..........";
-      if(RADIO_MANAGER.activeInHierarchy == FALSE & RADIO_MANAGER.GetComponent<music>().name != string.Empty)
+      if(RADIO_MANAGER.activeInHierarchy & RADIO_MANAGER.GetComponent<music>().name != string.Empty)
       { 
           RADIO_MANAGER.GetComponent<music> ().enabled = true;
           AudioSource.PlayClipAtPoint (CLICK, Camera.main.transform.position);
