@@ -70,7 +70,6 @@ WATER_FX10.GetComponent<ParticleEmitter>().emit = false;
 
 void OnTriggerStay (Collider car2) 
 {
-bool p_start = true;
     if (car2.gameObject.tag == "Player"  )
     {
         // Default level inside the zone; the checks below refine it.
@@ -79,11 +78,11 @@ bool p_start = true;
 	// With VOZD 0.25 the thresholds are 28.95 and 28.55: a running car at y 28.7 gets level 1, at
 	// 28.5 level 2, above 28.95 level 0. Levels 1 and 2 need the engine running but level 0 does
 	// not, and a height of exactly 28.95 keeps the default 0.
-	if (PLAYER.gameObject.transform.localPosition.y < 29.2f - VOZD && PLAYER.GetComponent<RCC_CarControllerV3> ().engineRunning == p_start)
+	if (PLAYER.gameObject.transform.localPosition.y < 29.2f - VOZD && PLAYER.GetComponent<RCC_CarControllerV3> ().engineRunning)
 		{
         WEATHER_CONTROL.WATER_LEVEL_ = 1;
 		}
-	if (PLAYER.gameObject.transform.localPosition.y < 28.8f - VOZD  && PLAYER.GetComponent<RCC_CarControllerV3> ().engineRunning == p_start)
+	if (PLAYER.gameObject.transform.localPosition.y < 28.8f - VOZD  && PLAYER.GetComponent<RCC_CarControllerV3> ().engineRunning)
 		{
         WEATHER_CONTROL.WATER_LEVEL_ = 2;
 		}

@@ -1467,8 +1467,6 @@ public class WEATHER_CONTROL : MonoBehaviour {
 
     void Update()
     {
-        // l is always true. Comparing a bool with it gives the same result as the bool itself.
-        bool l = true;
 
         //ЗАДЕРЖКА НОЧНОГО ЗВУКА ФОНА //
         if (tr < 1)
@@ -1580,7 +1578,7 @@ public class WEATHER_CONTROL : MonoBehaviour {
         //---------------------//
         //ДВОРНИКИ.//
 
-        if (RCC_MobileButtons.FLUID_PLAY == l & !Dvorniki.SWITCH)
+        if (RCC_MobileButtons.FLUID_PLAY & !Dvorniki.SWITCH)
         {
             // This runs every frame while the washer button is held and the wipers are off. The
             // glass is marked fully wet.
@@ -1722,7 +1720,7 @@ public class WEATHER_CONTROL : MonoBehaviour {
 
             // Dirt zones dirty the car only above speed 5. Glass dirt then grows by 40..59 ×
             // deltaTime per tick.
-            if (DIRT_ZONE.GRAZZ == l & RCC_CarControllerV3.CAR_SPEED > 5)
+            if (DIRT_ZONE.GRAZZ & RCC_CarControllerV3.CAR_SPEED > 5)
             {
                 if (dirt_steklo_alpha < 1)
                 {
@@ -1756,7 +1754,7 @@ public class WEATHER_CONTROL : MonoBehaviour {
             {
                 // Any of the three water triggers floods the glass: rain overlay full, haze and
                 // glass dirt cleared.
-                RAIN_GLS2.SetActive(l);
+                RAIN_GLS2.SetActive(true);
                 rain_steklo_alpha = 1;
                 STEKLO_RAIN.color = new Color(1, 1, 1, rain_steklo_alpha);
                 norm_steklo_alpha = 0;
@@ -1983,7 +1981,7 @@ public class WEATHER_CONTROL : MonoBehaviour {
                 RAIN_.enabled = true;
             }
 
-            if (MIRROR.activeInHierarchy == l & RAIN_.clip == RAIN_OUTSIDE)
+            if (MIRROR.activeInHierarchy & RAIN_.clip == RAIN_OUTSIDE)
             {
                 RAIN_.clip = RAIN_INSIDE;
                 RAIN_.enabled = false;
