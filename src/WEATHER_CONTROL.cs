@@ -18,13 +18,13 @@ public class WEATHER_CONTROL : MonoBehaviour {
     public GameObject WATER_FLUID2;
     public AudioSource COLLIDERS_AUDIO;
     public AudioClip[] HORNS;
-    private int gera_;
+    private int gear_number;
     public Text GEAR;
     public GameObject PP;
-    private int h;
+    private int coin;
     public Sprite PP_FULL;
     public Sprite PP_RWD;
-    private bool FULL_RPIVOD;
+    private bool FULL_PRIVOD;
     private float rain_velocity_rnd;
     private float rain_velocity;
     public GameObject AIR_BALLONS;
@@ -166,7 +166,7 @@ public class WEATHER_CONTROL : MonoBehaviour {
     public GameObject PLAYER_XP;
     public GameObject PLAYER_XP2;
     public Text PLAYER_XP_TEXT;
-    private float tr;
+    private float since_start;
     private bool after_rain;
     public GameObject[] STATIC_;
     public GameObject[] DYNAMIC_;
@@ -1065,22 +1065,22 @@ public class WEATHER_CONTROL : MonoBehaviour {
     public void NEW_RUST_TYPE()
     {
         // The result is 0, 1 or 2, and it can repeat the current type.
-        int i = UnityEngine.Random.Range(0, 3);
+        int rust_type = UnityEngine.Random.Range(0, 3);
 
-        if (i == 0)
+        if (rust_type == 0)
         {
             PlayerPrefs.SetInt("RUST_TYPE", 0);
             RUST_KUZOV.mainTexture = RUST_TEX1;
 
         }
 
-        if (i == 1)
+        if (rust_type == 1)
         {
             PlayerPrefs.SetInt("RUST_TYPE", 1);
             RUST_KUZOV.mainTexture = RUST_TEX2;
         }
 
-        if (i == 2)
+        if (rust_type == 2)
         {
             PlayerPrefs.SetInt("RUST_TYPE", 2);
             RUST_KUZOV.mainTexture = RUST_TEX3;
@@ -1094,9 +1094,9 @@ public class WEATHER_CONTROL : MonoBehaviour {
     {
         // The field starts false, so the first press gives RWD even when Awake set AWD. false
         // means AWD.
-        FULL_RPIVOD = !FULL_RPIVOD;
+        FULL_PRIVOD = !FULL_PRIVOD;
 
-        if (!FULL_RPIVOD)
+        if (!FULL_PRIVOD)
         {
             PP.GetComponent<Image>().sprite = PP_FULL;
             PLAYER.gameObject.GetComponent<RCC_CarControllerV3>()._wheelTypeChoise = RCC_CarControllerV3.WheelType.AWD;
@@ -1469,13 +1469,13 @@ public class WEATHER_CONTROL : MonoBehaviour {
     {
 
         //ЗАДЕРЖКА НОЧНОГО ЗВУКА ФОНА //
-        if (tr < 1)
+        if (since_start < 1)
         {
-            tr += Time.deltaTime;
+            since_start += Time.deltaTime;
 
-            // Night ambient is decided once, half a second after start, for hours 0–5. Setting tr
+            // Night ambient is decided once, half a second after start, for hours 0–5. Setting since_start
             // to 1 stops this from running again.
-            if (tr > 0.5f)
+            if (since_start > 0.5f)
             {
                 if (TOD_Time.GAME_HOUR >= 0 & TOD_Time.GAME_HOUR < 6)
                 {
@@ -1486,7 +1486,7 @@ public class WEATHER_CONTROL : MonoBehaviour {
                     NIGHT_AMBIENT_.SetActive(false);
                 }
 
-                tr = 1;
+                since_start = 1;
             }
         }
 
@@ -1567,8 +1567,8 @@ public class WEATHER_CONTROL : MonoBehaviour {
         {
             // currentGear counts from 0, so first gear shows as 1. Reverse direction overrides the
             // number with "R".
-            gera_ = GAME.PLAYER.GetComponent<RCC_CarControllerV3>().currentGear + 1;
-            GEAR.text = "" + gera_;
+            gear_number = GAME.PLAYER.GetComponent<RCC_CarControllerV3>().currentGear + 1;
+            GEAR.text = "" + gear_number;
 
             if (GAME.PLAYER.GetComponent<RCC_CarControllerV3>().direction == -1)
             {
@@ -2191,12 +2191,12 @@ public class WEATHER_CONTROL : MonoBehaviour {
                 // or snow, even right after rain.
                 if (GAME.RAIN_ == 2) { WEATHER_SELECT = UnityEngine.Random.Range(2, 5); }
 
-                // With RAIN_ == 0 a 4 survives only if h is 0 and the second roll is 4 again: 1/5
+                // With RAIN_ == 0 a 4 survives only if coin is 0 and the second roll is 4 again: 1/5
                 // × 1/2 × 1/5 = 1/50 instead of 1/5.
                 if (GAME.RAIN_ == 0 & WEATHER_SELECT == 4)
                 {
-                    h = UnityEngine.Random.Range(0, 2);
-                    if (h == 1) { WEATHER_SELECT = UnityEngine.Random.Range(0, 4); }
+                    coin = UnityEngine.Random.Range(0, 2);
+                    if (coin == 1) { WEATHER_SELECT = UnityEngine.Random.Range(0, 4); }
                     else { WEATHER_SELECT = UnityEngine.Random.Range(0, 5); }
                 }
 
@@ -2354,8 +2354,8 @@ public class WEATHER_CONTROL : MonoBehaviour {
                     {
                         // Range(0, 4) gives 0..3, so one snow roll in four becomes a snowstorm
                         // using SNOW_FX2. The rest use SNOW_FX.
-                        int fucked = UnityEngine.Random.Range(0, 4);
-                        if (fucked == 1)
+                        int snowstorm_roll = UnityEngine.Random.Range(0, 4);
+                        if (snowstorm_roll == 1)
                         {
                             after_rain = true;
                             SUN_LIGHT.flare = LENS_;
