@@ -105,7 +105,7 @@ public class MAP_CHANGER : MonoBehaviour
         GameObject[] GO_MAFIA = GameObject.FindGameObjectsWithTag("MAFIA");
         foreach (GameObject _GO_MAFIA in GO_MAFIA)
         {
-            Destroy(_GO_MAFIA.gameObject);
+            Destroy(_GO_MAFIA);
         }
 
         // UnloadSceneAsync fails on a scene that isn't loaded, hence each isLoaded check.
@@ -189,7 +189,7 @@ public class MAP_CHANGER : MonoBehaviour
         GameObject[] GO_MAFIA = GameObject.FindGameObjectsWithTag("MAFIA");
         foreach (GameObject _GO_MAFIA in GO_MAFIA)
         {
-            Destroy(_GO_MAFIA.gameObject);
+            Destroy(_GO_MAFIA);
         }
         ZIL_FORMAP_SNOW.transform.localPosition = new Vector3(0f, 50f, -9.89f);
         ZIL_FORMAP_SNOW2.transform.localPosition = new Vector3(0f, 50f, -9.9f);
@@ -328,7 +328,7 @@ public class MAP_CHANGER : MonoBehaviour
         RCC_cAM.GetComponent<RCC_Camera>().enabled = false;
     }
 
-    int prt = 0;
+    int parts_found = 0;
     void Update()
     {
 
@@ -348,27 +348,26 @@ public class MAP_CHANGER : MonoBehaviour
             PUZZLE.SetActive(true);
             PUZZLE2.SetActive(true);
             // Recounted from PlayerPrefs on every find rather than kept as a running total.
-            prt = 0;
+            parts_found = 0;
 
             // Counts keys PAZL_PART0 through PAZL_PART24 whose value is 1. For example, 10 such
             // keys shows "10 / 24".
             for (int i = 0; i < 25; i++)
             {
 
-                int pr = PlayerPrefs.GetInt("PAZL_PART" + i);
-                if (pr == 1)
+                if (PlayerPrefs.GetInt("PAZL_PART" + i) == 1)
                 {
 
-                    prt = prt + 1;
+                    parts_found = parts_found + 1;
 
 
 
                 }
             }
-            PUZZLE_TEXT.text = prt + " / 24";
+            PUZZLE_TEXT.text = parts_found + " / 24";
 
             // Only an exact count of 24 shows the completion panel.
-            if (prt == 24)
+            if (parts_found == 24)
             {
                 PUZZLE_UI.SetActive(true);
             }
