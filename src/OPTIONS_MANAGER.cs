@@ -996,7 +996,7 @@ public class OPTIONS_MANAGER : MonoBehaviour
         // The slider is in tenths, so position 7 stores 0.7. Position 0 stores 0.1 instead and
         // also sets RCC UIButtonSensitivity to 0.1. Other positions do not change RCC settings in
         // this method. Each call plays the click and writes to disk.
-        GAME.SPEED_CONTROl = SPEED_CONTROL_.GetComponent<Slider>().value / 10;
+        GAME.SPEED_CONTROL = SPEED_CONTROL_.GetComponent<Slider>().value / 10;
 
         if (SPEED_CONTROL_.GetComponent<Slider>().value == 0)
         {
@@ -1005,7 +1005,7 @@ public class OPTIONS_MANAGER : MonoBehaviour
         }
         else
         {
-            PlayerPrefs.SetFloat("CONTROL_SPEED", GAME.SPEED_CONTROl);
+            PlayerPrefs.SetFloat("CONTROL_SPEED", GAME.SPEED_CONTROL);
         }
         
         PlayerPrefs.Save();

@@ -28,7 +28,7 @@ new game GAME");
             Assert.Equal("2", s.Print("GAME.POLIROVKA_TYPE"));
             Assert.Equal("0.6", s.Print("GAME.KUZOV_DIRT_ALPHA"));
             Assert.Equal("1", s.Print("GAME.JOYSTICK_ENABLE"));
-            Assert.Equal("0", s.Print("GAME.HITS_"));
+            Assert.Equal("0", s.Print("GAME.HINTS_"));
             Assert.Equal("2", s.Print("GAME.RAIN_"));
             // missing keys: what a first launch writes
             Assert.Equal("5", s.Print("GAME.RESPECT"));
@@ -43,7 +43,7 @@ set GAME.PLAYER_MONEY 7300
 set GAME.SLEEP 0.25
 set GAME.PLAYER_LICENSE 3
 set GAME.MY_COMPANY_NAME ""North""
-set GAME.HITS_ 0
+set GAME.HINTS_ 0
 frames 1
 print prefs");
             Assert.DoesNotContain(s.Lines, l => l.StartsWith("prefs."));
