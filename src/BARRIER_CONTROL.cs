@@ -10,10 +10,10 @@ public class BARRIER_CONTROL : MonoBehaviour
 		this.STATUS = 0;
 	}
 
-	private void OnTriggerStay(Collider car2)
+	private void OnTriggerStay(Collider car)
 	{
 		// STATUS 0 means closed and waiting; 1 means opened until the car leaves.
-		if (car2.gameObject.tag == "Player2" && this.STATUS == 0)
+		if (car.gameObject.tag == "Player2" && this.STATUS == 0)
 		{
 			if (!this.IS_WASHDOOR_EXIT && !this.IS_WASHDOOR_EXIT && BARRIER_CONTROL.visible)
 			{
@@ -61,15 +61,15 @@ public class BARRIER_CONTROL : MonoBehaviour
 		}
 	}
 
-	private void OnTriggerExit(Collider car2)
+	private void OnTriggerExit(Collider car)
 	{
-		if (car2.gameObject.tag == "Player" && this.STATUS == 1)
+		if (car.gameObject.tag == "Player" && this.STATUS == 1)
 		{
-			base.StartCoroutine(this.CLOSE_BARIIER());
+			base.StartCoroutine(this.CLOSE_BARRIER());
 		}
 	}
 
-	private IEnumerator CLOSE_BARIIER()
+	private IEnumerator CLOSE_BARRIER()
 	{
 		// Realtime wait, so the 3 s delay holds even when Time.timeScale changes.
 		yield return new WaitForSecondsRealtime(3f);

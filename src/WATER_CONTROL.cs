@@ -48,9 +48,9 @@ WATER_FX10.GetComponent<ParticleEmitter>().emit = false;
 WATER_FX1.gameObject.GetComponent<AudioSource> ().enabled = false;
 }
 
-void OnTriggerExit (Collider car2) 
+void OnTriggerExit (Collider car) 
 {
-    if (car2.gameObject.tag == "Player"  )
+    if (car.gameObject.tag == "Player"  )
     {
         WEATHER_CONTROL.WATER_LEVEL_ = 0;
         IN_WATER = false;
@@ -68,9 +68,9 @@ WATER_FX10.GetComponent<ParticleEmitter>().emit = false;
     }
 }
 
-void OnTriggerStay (Collider car2) 
+void OnTriggerStay (Collider car) 
 {
-    if (car2.gameObject.tag == "Player"  )
+    if (car.gameObject.tag == "Player"  )
     {
         // Default level inside the zone; the checks below refine it.
         WEATHER_CONTROL.WATER_LEVEL_ = 0;
@@ -93,7 +93,7 @@ void OnTriggerStay (Collider car2)
 }
 
     // Splashes need the car below local y 32 and faster than speed 6.
-    if (car2.gameObject.tag == "Player" & PLAYER.gameObject.transform.localPosition.y < 32f & (PLAYER.GetComponent<RCC_CarControllerV3> ().speed > 6f)  )
+    if (car.gameObject.tag == "Player" & PLAYER.gameObject.transform.localPosition.y < 32f & (PLAYER.GetComponent<RCC_CarControllerV3> ().speed > 6f)  )
     {
         IN_WATER = true;
 WATER_FX1.gameObject.GetComponent<AudioSource> ().enabled = true;
@@ -108,7 +108,7 @@ WATER_FX8.GetComponent<ParticleEmitter>().emit = true;
 WATER_FX9.GetComponent<ParticleEmitter>().emit = true;
 WATER_FX10.GetComponent<ParticleEmitter>().emit = true;
     }
-    else if (car2.gameObject.tag == "Player" & PLAYER.gameObject.transform.localPosition.y > 32f & WATER_CONTROL1.IN_WATER1 == false || PLAYER.GetComponent<RCC_CarControllerV3> ().speed < 6f )
+    else if (car.gameObject.tag == "Player" & PLAYER.gameObject.transform.localPosition.y > 32f & WATER_CONTROL1.IN_WATER1 == false || PLAYER.GetComponent<RCC_CarControllerV3> ().speed < 6f )
     {
         IN_WATER = false;
 WATER_FX1.gameObject.GetComponent<AudioSource> ().enabled = false;
