@@ -6,12 +6,12 @@ using UnityEngine;
 
 public class UI_MSG_EFFECT : MonoBehaviour 
 {
-float x;
+float height;
 int start;
 void OnEnable()
 {
 start = 1;
-x = 2;
+height = 2;
 this.gameObject.transform.localScale = new Vector3(0f, 0f, 1f);
 }
 
@@ -20,13 +20,13 @@ void LateUpdate()
 
 if (start == 1)
 {
-this.gameObject.transform.localScale = new Vector3(1f, x, 1f);
-if (x > 1)
+this.gameObject.transform.localScale = new Vector3(1f, height, 1f);
+if (height > 1)
 {
-x -= Time.deltaTime * 2;
-if (x < 1.01f)
+height -= Time.deltaTime * 2;
+if (height < 1.01f)
 {
-x = 1;
+height = 1;
 start = 0;
 this.gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
 
