@@ -48,9 +48,9 @@ WATER_FX10.GetComponent<ParticleEmitter>().emit = false;
 WATER_FX1.gameObject.GetComponent<AudioSource> ().enabled = false;
 }
 
-void OnTriggerExit (Collider car2) 
+void OnTriggerExit (Collider car) 
 {
-    if (car2.gameObject.tag == "Player"  )
+    if (car.gameObject.tag == "Player"  )
     {
         WEATHER_CONTROL.WATER_LEVEL_ = 0;
         IN_WATER = false;
@@ -68,10 +68,9 @@ WATER_FX10.GetComponent<ParticleEmitter>().emit = false;
     }
 }
 
-void OnTriggerStay (Collider car2) 
+void OnTriggerStay (Collider car) 
 {
-bool p_start = true;
-    if (car2.gameObject.tag == "Player"  )
+    if (car.gameObject.tag == "Player"  )
     {
         // Default level inside the zone; the checks below refine it.
         WEATHER_CONTROL.WATER_LEVEL_ = 0;
@@ -79,11 +78,11 @@ bool p_start = true;
 	// With VOZD 0.25 the thresholds are 28.95 and 28.55: a running car at y 28.7 gets level 1, at
 	// 28.5 level 2, above 28.95 level 0. Levels 1 and 2 need the engine running but level 0 does
 	// not, and a height of exactly 28.95 keeps the default 0.
-	if (PLAYER.gameObject.transform.localPosition.y < 29.2f - VOZD && PLAYER.GetComponent<RCC_CarControllerV3> ().engineRunning == p_start)
+	if (PLAYER.gameObject.transform.localPosition.y < 29.2f - VOZD && PLAYER.GetComponent<RCC_CarControllerV3> ().engineRunning)
 		{
         WEATHER_CONTROL.WATER_LEVEL_ = 1;
 		}
-	if (PLAYER.gameObject.transform.localPosition.y < 28.8f - VOZD  && PLAYER.GetComponent<RCC_CarControllerV3> ().engineRunning == p_start)
+	if (PLAYER.gameObject.transform.localPosition.y < 28.8f - VOZD  && PLAYER.GetComponent<RCC_CarControllerV3> ().engineRunning)
 		{
         WEATHER_CONTROL.WATER_LEVEL_ = 2;
 		}
@@ -94,7 +93,7 @@ bool p_start = true;
 }
 
     // Splashes need the car below local y 32 and faster than speed 6.
-    if (car2.gameObject.tag == "Player" & PLAYER.gameObject.transform.localPosition.y < 32f & (PLAYER.GetComponent<RCC_CarControllerV3> ().speed > 6f)  )
+    if (car.gameObject.tag == "Player" & PLAYER.gameObject.transform.localPosition.y < 32f & (PLAYER.GetComponent<RCC_CarControllerV3> ().speed > 6f)  )
     {
         IN_WATER = true;
 WATER_FX1.gameObject.GetComponent<AudioSource> ().enabled = true;
@@ -109,7 +108,7 @@ WATER_FX8.GetComponent<ParticleEmitter>().emit = true;
 WATER_FX9.GetComponent<ParticleEmitter>().emit = true;
 WATER_FX10.GetComponent<ParticleEmitter>().emit = true;
     }
-    else if (car2.gameObject.tag == "Player" & PLAYER.gameObject.transform.localPosition.y > 32f & WATER_CONTROL1.IN_WATER1 == false || PLAYER.GetComponent<RCC_CarControllerV3> ().speed < 6f )
+    else if (car.gameObject.tag == "Player" & PLAYER.gameObject.transform.localPosition.y > 32f & WATER_CONTROL1.IN_WATER1 == false || PLAYER.GetComponent<RCC_CarControllerV3> ().speed < 6f )
     {
         IN_WATER = false;
 WATER_FX1.gameObject.GetComponent<AudioSource> ().enabled = false;
