@@ -59,24 +59,24 @@ namespace Example
             if (!EngineLoop.InFrame) EngineLoop.Flush();
         }
 
-        private void Command(string verb, string[] a)
+        private void Command(string verb, string[] args)
         {
             switch (verb)
             {
-                case "new": New(a[0], a.Skip(1).Select(FindType).ToArray()); break;
-                case "tag": Obj(a[0]).tag = a[1]; break;
-                case "active": Obj(a[0]).SetActive(bool.Parse(a[1])); break;
-                case "set": Set(a[0], a[1]); break;
-                case "call": Call(a[0], a.Skip(1).ToArray()); break;
-                case "enter": Trigger("OnTriggerEnter", a[0], a[1]); break;
-                case "stay": Trigger("OnTriggerStay", a[0], a[1]); break;
-                case "exit": Trigger("OnTriggerExit", a[0], a[1]); break;
-                case "press": Input.Press(a[0]); break;
-                case "scene": SceneManager.SetLoaded(a[0], a.Length > 1 ? int.Parse(a[1]) : SceneIndex(a[0])); break;
-                case "frames": EngineLoop.Frames(int.Parse(a[0])); break;
-                case "seconds": EngineLoop.Frames((int)Math.Round(float.Parse(a[0], CultureInfo.InvariantCulture) / Time.FrameLength)); break;
-                case "seed": UnityEngine.Random.InitState(int.Parse(a[0])); break;
-                case "print": Print(a); break;
+                case "new": New(args[0], args.Skip(1).Select(FindType).ToArray()); break;
+                case "tag": Obj(args[0]).tag = args[1]; break;
+                case "active": Obj(args[0]).SetActive(bool.Parse(args[1])); break;
+                case "set": Set(args[0], args[1]); break;
+                case "call": Call(args[0], args.Skip(1).ToArray()); break;
+                case "enter": Trigger("OnTriggerEnter", args[0], args[1]); break;
+                case "stay": Trigger("OnTriggerStay", args[0], args[1]); break;
+                case "exit": Trigger("OnTriggerExit", args[0], args[1]); break;
+                case "press": Input.Press(args[0]); break;
+                case "scene": SceneManager.SetLoaded(args[0], args.Length > 1 ? int.Parse(args[1]) : SceneIndex(args[0])); break;
+                case "frames": EngineLoop.Frames(int.Parse(args[0])); break;
+                case "seconds": EngineLoop.Frames((int)Math.Round(float.Parse(args[0], CultureInfo.InvariantCulture) / Time.FrameLength)); break;
+                case "seed": UnityEngine.Random.InitState(int.Parse(args[0])); break;
+                case "print": Print(args); break;
                 default: throw new InvalidOperationException("unknown command " + verb);
             }
         }
@@ -407,21 +407,21 @@ namespace Example
 
         // ---- print ----
 
-        private void Print(string[] a)
+        private void Print(string[] args)
         {
-            if (a[0] == "prefs")
+            if (args[0] == "prefs")
             {
-                foreach (var p in PlayerPrefs.All.Where(p => a.Length < 2 || p.Key.StartsWith(a[1])))
+                foreach (var p in PlayerPrefs.All.Where(p => args.Length < 2 || p.Key.StartsWith(args[1])))
                     EngineLoop.Print("prefs." + p.Key + " = " + Format(p.Value));
                 return;
             }
-            if (a[0] == "scene")
+            if (args[0] == "scene")
             {
                 var s = SceneManager.GetActiveScene();
                 EngineLoop.Print("scene = " + s.name + " (" + s.buildIndex + "), loaded: " + string.Join(", ", SceneManager.LoadedScenes));
                 return;
             }
-            foreach (var path in a)
+            foreach (var path in args)
             {
                 List<string> rest = null;
                 // A plain object name that names nothing (an object destroyed, or never made) prints null.
