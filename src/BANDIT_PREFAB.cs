@@ -5,9 +5,8 @@ public class BANDIT_PREFAB : MonoBehaviour
 {
 	private void OnTriggerEnter(Collider car)
 	{
-		bool flag = true;
 		// Triggers only at night, for the player, with no chase, no cargo and no mission running.
-		if (car.gameObject.tag == "Player" & !DPS_PATRUL.CHASE & GAME.CARGO_MODE == 0 & TOD_Sky.Instance.IsNight == flag & !MISSION_MANAGER.IN_MISSION)
+		if (car.gameObject.tag == "Player" & !DPS_PATRUL.CHASE & GAME.CARGO_MODE == 0 & TOD_Sky.Instance.IsNight & !MISSION_MANAGER.IN_MISSION)
 		{
 			// Range(0, 2) returns 0 or 1, a one-in-two chance.
 			this.rnd = UnityEngine.Random.Range(0, 2);

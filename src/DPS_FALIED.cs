@@ -76,7 +76,6 @@ public class DPS_FALIED : MonoBehaviour {
 	}
 
 	public void CLOSE_() {
-		bool m = true;
 		Camera.main.GetComponent<CC_HueSaturationValue> ().enabled = false;
 		Time.timeScale = 1.1f;
 		ANIMAL_ = SPEED_UP_ = OBJ_STRAF_ = DPS_CHASE_ = RED_LIGHT_ = DTP_ = CARGO_ = 0;
@@ -91,7 +90,7 @@ public class DPS_FALIED : MonoBehaviour {
 		foreach (GameObject obj in objects) {
 			Destroy (obj);
 		}
-		if (GAME.CARGO_MODE == 1 & CARGO_MODE.MAFIA_CARGO_ == m) {
+		if (GAME.CARGO_MODE == 1 & CARGO_MODE.MAFIA_CARGO_) {
 			
 			CARGO_MODE.CARGO_PERCENT = 0;
 		

@@ -119,10 +119,9 @@ public class DPS_PATRUL : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		bool t = true;
 		if (AFTER_CHECK)
 			POINT.SetActive (false);
-		if (SHOW_CHECK_ZONE == t & check_player == 1 & !CHASE & !AFTER_CHECK)
+		if (SHOW_CHECK_ZONE & check_player == 1 & !CHASE & !AFTER_CHECK)
 			POINT.SetActive (true);
 		if (SOURCE1.activeInHierarchy)
 			if (!SOURCE1.GetComponent<AudioSource>().isPlaying)
@@ -131,7 +130,7 @@ public class DPS_PATRUL : MonoBehaviour {
 			if (!SOURCE2.GetComponent<AudioSource>().isPlaying)
 				SOURCE2.SetActive (false);
 		if (Time.frameCount % 60 == 0 & !CHASE) {
-			if (SHOW_SHTRAF_UI == t &DPS_SERVICE_.V_DPS == 0 & !SHTARF_UI.activeInHierarchy) {
+			if (SHOW_SHTRAF_UI &DPS_SERVICE_.V_DPS == 0 & !SHTARF_UI.activeInHierarchy) {
 				SHTARF_UI.SetActive (true);
 				SHOW_SHTRAF_UI = false;
 			}
@@ -317,13 +316,13 @@ public class DPS_PATRUL : MonoBehaviour {
 				if (!NIGHT_LIGHT.activeInHierarchy)
 					NIGHT_LIGHT.SetActive (true);
 			} else {
-				if (NIGHT_LIGHT.activeInHierarchy == t & WEATHER_CONTROL.WEATHER_STATUS == "CLEAR")
+				if (NIGHT_LIGHT.activeInHierarchy & WEATHER_CONTROL.WEATHER_STATUS == "CLEAR")
 					NIGHT_LIGHT.SetActive (false);
 
 			}
 			if (TOD_Time.GAME_HOUR > 5 & TOD_Time.GAME_HOUR < 19) {
 
-				if (NIGHT_LIGHT.activeInHierarchy == t & WEATHER_CONTROL.WEATHER_STATUS == "CLEAR") {
+				if (NIGHT_LIGHT.activeInHierarchy & WEATHER_CONTROL.WEATHER_STATUS == "CLEAR") {
 					NIGHT_LIGHT.SetActive (false);
 				}
 			} else {

@@ -26,9 +26,8 @@ public class DPS_PREFAB : MonoBehaviour {
 	}
 
 	void OnTriggerEnter (Collider car) {
-		bool m = true;
 		if (car.gameObject.tag == "Player2" & !DPS_PATRUL.CHASE & g == 0 & !MISSION_MANAGER.IN_MISSION) {
-			if (IS_DPS == m & !DPS_PATRUL.DPS_IN_ZONE) {
+			if (IS_DPS & !DPS_PATRUL.DPS_IN_ZONE) {
 				if (CARGO_MODE.MAFIA_CARGO_)
 					rnd = Random.Range (0, 4);
 				else

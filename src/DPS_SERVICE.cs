@@ -22,14 +22,13 @@ public class DPS_SERVICE : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		bool u = true;
 		if (Time.frameCount % 60 == 0) {
 			distance = Vector3.Distance (this.gameObject.transform.position, player.transform.position);
 			if (distance < 15 & near == 0)
 				near = 1;
 			if (distance > 70 & near == 1)
 				near = 0;
-			if (distance > 25 & !DPS_PATRUL.CHASE & near==1 & DPS_PATRUL.SHOW_CHECK_ZONE == u & !DPS_PATRUL.AFTER_CHECK) {
+			if (distance > 25 & !DPS_PATRUL.CHASE & near==1 & DPS_PATRUL.SHOW_CHECK_ZONE & !DPS_PATRUL.AFTER_CHECK) {
 				DPS_PATRUL.CHASE = true;
 				DPS_FALIED.DPS_CHASE_ = Random.Range (1000, 2000);
 			}

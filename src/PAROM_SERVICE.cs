@@ -39,7 +39,6 @@ public class PAROM_SERVICE: MonoBehaviour
     /// </summary>
     private IEnumerator SHOW()
     {
-        bool flag = true;
         yield return new WaitForSecondsRealtime(3f);
         this.CAM_SCREENF.GetComponent<ScreenFader>().enabled = true;
         this.BACKGR_LOADING.SetActive(false);
@@ -48,7 +47,7 @@ public class PAROM_SERVICE: MonoBehaviour
         this.ENGINE_RUN.SetActive(true);
         // The second tutorial runs once, on the first arrival on the snow map. The key is saved at
         // once so it is not shown again.
-        if (PlayerPrefs.GetInt("TUTORIAL_2") == 0 & MAP_CHANGER.CURRENT_MAP_SNOW == flag)
+        if (PlayerPrefs.GetInt("TUTORIAL_2") == 0 & MAP_CHANGER.CURRENT_MAP_SNOW)
         {
             DAMAGE_SYSTEM.TUTORIAL2 = true;
             PlayerPrefs.SetInt("TUTORIAL_2", 1);

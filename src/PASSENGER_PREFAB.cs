@@ -10,10 +10,9 @@ public class PASSENGER_PREFAB : MonoBehaviour
 
     private void OnTriggerEnter(Collider car)
     {
-        bool flag = true;
         // Only objects tagged Player2 trigger a spawn. It happens only while PASSENGER_PICKUP is
         // set and no chase runs.
-        if (car.gameObject.tag == "Player2" & !DPS_PATRUL.CHASE & PASSENGER_SERVICE.PASSENGER_PICKUP == flag)
+        if (car.gameObject.tag == "Player2" & !DPS_PATRUL.CHASE & PASSENGER_SERVICE.PASSENGER_PICKUP)
         {
             // Range(0, 10) returns 0–9, so a spawn happens one time in ten.
             this.rnd = UnityEngine.Random.Range(0, 10);

@@ -65,7 +65,6 @@ ENGINE_RUN.SetActive(true);
 
 void OnTriggerStay (Collider car)
 {
-bool p_start = true;
 if (car.gameObject.tag == "Player")
 {
 if (DPS_PATRUL.CHASE == true)
@@ -94,9 +93,9 @@ SPR3.gameObject.GetComponent<SpriteRenderer>().color = new Color (0f, 0f, 0f, 0f
 }
 
 
-// p_start is always true, so the car must have its engine running; after STOP_ENGINE both the
+// The car must have its engine running; after STOP_ENGINE both the
 // engine state and V_WASH keep this false.
-if (player.GetComponent<RCC_CarControllerV3> ().speed < 1f && player.GetComponent<RCC_CarControllerV3> ().engineRunning == p_start && V_WASH == 0 && DPS_PATRUL.CHASE == false)
+if (player.GetComponent<RCC_CarControllerV3> ().speed < 1f && player.GetComponent<RCC_CarControllerV3> ().engineRunning && V_WASH == 0 && DPS_PATRUL.CHASE == false)
 {
 UI_STOP_ENGINE.SetActive(true);
 if (WASH_CITY)
