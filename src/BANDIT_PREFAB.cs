@@ -13,13 +13,13 @@ public class BANDIT_PREFAB : MonoBehaviour
 			if (this.rnd == 1)
 			{
 				// Earlier ambushes are removed so only one exists at a time.
-				GameObject[] array = GameObject.FindGameObjectsWithTag("MAFIA");
-				foreach (GameObject gameObject in array)
+				GameObject[] ambushes = GameObject.FindGameObjectsWithTag("MAFIA");
+				foreach (GameObject oldAmbush in ambushes)
 				{
-					UnityEngine.Object.Destroy(gameObject);
+					UnityEngine.Object.Destroy(oldAmbush);
 				}
-				GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(this.PREFAB, this.POSITION, base.transform.rotation);
-				gameObject2.gameObject.transform.eulerAngles = this.ROTATION;
+				GameObject ambush = UnityEngine.Object.Instantiate<GameObject>(this.PREFAB, this.POSITION, base.transform.rotation);
+				ambush.transform.eulerAngles = this.ROTATION;
 			}
 		}
 	}

@@ -38,12 +38,12 @@ public class DPS_PREFAB : MonoBehaviour {
 					foreach (GameObject obj in objects) {
 						Destroy (obj);
 					}
-					GameObject patrul_car = Instantiate (PREFAB, POSITION, this.transform.rotation) as GameObject;
-					patrul_car.gameObject.transform.eulerAngles = ROTATION;
-					patrul_car.gameObject.GetComponent<DPS_PATRUL> ().z_check = z_check;
-					patrul_car.gameObject.GetComponent<DPS_PATRUL> ().x_check = x_check;
-					patrul_car.gameObject.GetComponent<DPS_PATRUL>().x_check_Revert = x_check_Rev;
-					patrul_car.gameObject.GetComponent<DPS_PATRUL>().z_check_Revert = z_check_Rev;
+					GameObject patrul_car = Instantiate (PREFAB, POSITION, this.transform.rotation);
+					patrul_car.transform.eulerAngles = ROTATION;
+					patrul_car.GetComponent<DPS_PATRUL> ().z_check = z_check;
+					patrul_car.GetComponent<DPS_PATRUL> ().x_check = x_check;
+					patrul_car.GetComponent<DPS_PATRUL>().x_check_Revert = x_check_Rev;
+					patrul_car.GetComponent<DPS_PATRUL>().z_check_Revert = z_check_Rev;
 				}
 
 			}	else {
@@ -56,8 +56,8 @@ public class DPS_PREFAB : MonoBehaviour {
 					passenger_id = Random.Range (0, 4);
 					// PASSENGER_PREFAB needs at least four entries, since the index runs from 0 to
 					// 3.
-					GameObject passenger_car = Instantiate(PASSENGER_PREFAB[passenger_id], POSITION, this.transform.rotation) as GameObject;
-					passenger_car.gameObject.transform.eulerAngles = ROTATION;
+					GameObject passenger_car = Instantiate(PASSENGER_PREFAB[passenger_id], POSITION, this.transform.rotation);
+					passenger_car.transform.eulerAngles = ROTATION;
 				
 				}
 		}

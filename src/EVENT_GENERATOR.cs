@@ -25,12 +25,12 @@ public class EVENT_GENERATOR : MonoBehaviour
         RACIA_.EVENT_INZONE = true;
         if (!MAP_CHANGER.CURRENT_MAP_SNOW)
         {
-            GameObject gameObject = Object.Instantiate<GameObject>(this.PREFAB, this.transform.position, this.PREFAB.transform.rotation);
+            Object.Instantiate<GameObject>(this.PREFAB, this.transform.position, this.PREFAB.transform.rotation);
         }
         else
         {
             // On snow maps the prefab spawns at its own stored position, not at this trigger.
-            GameObject gameObject = Object.Instantiate<GameObject>(this.PREFAB, this.PREFAB.transform.position, this.PREFAB.transform.rotation);
+            Object.Instantiate<GameObject>(this.PREFAB, this.PREFAB.transform.position, this.PREFAB.transform.rotation);
         }
     }
 

@@ -30,9 +30,9 @@ public class EVENT_RANDOM : MonoBehaviour
         // Only the last pass matters: it draws from 0 to Length-1.
         for (int index = 0; index < this.EVENTS.Length; ++index)
             this.rnd = Random.Range(0, index + 1);
-        GameObject gameObject = Object.Instantiate<GameObject>(this.EVENTS[this.rnd]);
+        GameObject roadEvent = Object.Instantiate<GameObject>(this.EVENTS[this.rnd]);
         // worldPositionStays false keeps the prefab's local transform relative to this trigger.
-        gameObject.gameObject.transform.SetParent(this.gameObject.transform, false);
+        roadEvent.transform.SetParent(this.gameObject.transform, false);
         RACIA_.EVENT_INZONE = true;
     }
 }

@@ -15,7 +15,7 @@ public class EXPLODE_EVENT : MonoBehaviour
         yield return (object)new WaitForSeconds(3f);
         if ((Object)this.EXPLODE_POS != (Object)null)
         {
-            GameObject gameObject = Object.Instantiate<GameObject>(this.EXPLODE_PREFAB, this.EXPLODE_POS.transform.position, this.transform.rotation);
+            Object.Instantiate<GameObject>(this.EXPLODE_PREFAB, this.EXPLODE_POS.transform.position, this.transform.rotation);
             foreach (Collider collider in Physics.OverlapSphere(this.EXPLODE_POS.transform.position, 2000f))
             {
                 Rigidbody component = ((Component)collider).GetComponent<Rigidbody>();

@@ -44,7 +44,7 @@ public class MAFIA_SERVICE_ : MonoBehaviour
         GameObject[] GO_MAFIA = GameObject.FindGameObjectsWithTag("MAFIA");
         foreach (GameObject _GO_MAFIA in GO_MAFIA)
         {
-            Destroy(_GO_MAFIA.gameObject);
+            Destroy(_GO_MAFIA);
         }
 
 

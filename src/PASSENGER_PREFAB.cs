@@ -18,9 +18,9 @@ public class PASSENGER_PREFAB : MonoBehaviour
             this.rnd = UnityEngine.Random.Range(0, 10);
             if (this.rnd == 1)
             {
-                GameObject gameObject = UnityEngine.Object.Instantiate(this.PREFAB, this.POSITION, base.transform.rotation);
+                GameObject spawned = UnityEngine.Object.Instantiate(this.PREFAB, this.POSITION, base.transform.rotation);
                 // The fixed ROTATION replaces the trigger's rotation used at spawn.
-                gameObject.gameObject.transform.eulerAngles = this.ROTATION;
+                spawned.transform.eulerAngles = this.ROTATION;
             }
         }
     }
