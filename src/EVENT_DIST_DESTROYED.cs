@@ -17,8 +17,8 @@ public class EVENT_DIST_DESTROYED : MonoBehaviour
         if (Time.frameCount % 400 != 0)
             return;
         this.dist = Vector3.Distance(gameObject.transform.position, this.player.transform.position);
-        if ((double)this.dist <= 450.0)
+        if (this.dist <= 450f)
             return;
-        Object.Destroy((Object)this.gameObject);
+        Object.Destroy(this.gameObject);
     }
 }

@@ -12,19 +12,19 @@ public class EXPLODE_EVENT : MonoBehaviour
     {
         // If EXPLODE_POS is destroyed during the 3 s wait, no blast happens, but the component is
         // still removed.
-        yield return (object)new WaitForSeconds(3f);
-        if ((Object)this.EXPLODE_POS != (Object)null)
+        yield return new WaitForSeconds(3f);
+        if (this.EXPLODE_POS != null)
         {
             Object.Instantiate<GameObject>(this.EXPLODE_PREFAB, this.EXPLODE_POS.transform.position, this.transform.rotation);
             foreach (Collider collider in Physics.OverlapSphere(this.EXPLODE_POS.transform.position, 2000f))
             {
-                Rigidbody component = ((Component)collider).GetComponent<Rigidbody>();
-                if ((Object)component != (Object)null)
+                Rigidbody component = collider.GetComponent<Rigidbody>();
+                if (component != null)
                     component.AddExplosionForce(15000f, this.EXPLODE_POS.transform.position, 2500f);
             }
         }
         // Removes only this component, not its game object.
-        Object.Destroy((Object)this);
+        Object.Destroy(this);
     }
 
     private void OnTriggerEnter(Collider car2)

@@ -275,7 +275,7 @@ public class SLEEP_SERVICE : MonoBehaviour
             // before the increment.
             if (SLEEP > 1)
             {
-                GAME.PLAYER_MONEY -= (int)(SLEEP_COST_ / 5);
+                GAME.PLAYER_MONEY -= SLEEP_COST_ / 5;
                 // Half of the ticks set TOD_Time.SET_HOUR to 1, which STREET_LIGHT checks before
                 // rechecking its lamps.
                 int a = Random.Range(0, 2);
