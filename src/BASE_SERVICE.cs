@@ -292,9 +292,7 @@ public class BASE_SERVICE : MonoBehaviour {
 
     // Range with ints excludes the maximum, so 0..5 gives a 1 in 6 chance. Rust grows only while
     // it is below 1.
-    int num = UnityEngine.Random.Range(0, 6);
-
-     if(num == 1)
+     if(UnityEngine.Random.Range(0, 6) == 1)
       {
         if(GAME.RUST_LEVEL < 1)
         {
@@ -305,9 +303,7 @@ public class BASE_SERVICE : MonoBehaviour {
 
     // Gives a 1 in 5 chance that an ordinary delivery costs one respect point. Mafia deliveries
     // skip this and gain 3 below.
-    int num2 = UnityEngine.Random.Range(0, 5);
-
-     if(num2 == 1)
+     if(UnityEngine.Random.Range(0, 5) == 1)
      {
         if (!CARGO_MODE.MAFIA_CARGO_)
         {
@@ -433,8 +429,8 @@ public class BASE_SERVICE : MonoBehaviour {
      CARGO_MODE.MAFIA_CARGO_ = false;
      SET_DESTANATION();
 
-     GameObject[] itemsss = GameObject.FindGameObjectsWithTag("ITEM"); 
-       foreach (GameObject itemz in itemsss) Destroy(itemz);
+     GameObject[] items = GameObject.FindGameObjectsWithTag("ITEM"); 
+       foreach (GameObject item in items) Destroy(item);
 
      Camera.main.GetComponent<ScreenFader>().enabled = true;
 
@@ -463,8 +459,8 @@ public class BASE_SERVICE : MonoBehaviour {
 
      SET_DESTANATION();
 
-     GameObject[] itemsss = GameObject.FindGameObjectsWithTag("ITEM"); 
-       foreach (GameObject itemz in itemsss) Destroy(itemz);
+     GameObject[] items = GameObject.FindGameObjectsWithTag("ITEM"); 
+       foreach (GameObject item in items) Destroy(item);
 
      Camera.main.GetComponent<ScreenFader>().enabled = true;
 

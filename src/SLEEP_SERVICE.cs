@@ -278,8 +278,7 @@ public class SLEEP_SERVICE : MonoBehaviour
                 GAME.PLAYER_MONEY -= SLEEP_COST_ / 5;
                 // Half of the ticks set TOD_Time.SET_HOUR to 1, which STREET_LIGHT checks before
                 // rechecking its lamps.
-                int a = Random.Range(0, 2);
-                if (a == 1)
+                if (Random.Range(0, 2) == 1)
                 {
                     TOD_Time.SET_HOUR = 1;
                 }
