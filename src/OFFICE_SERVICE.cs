@@ -32,10 +32,10 @@ public Text DRIVER_NAME;
 public Text DRIVER_AGE;
 public Text DRIVER_XP;
 public Text DRIVER_CAR;
-int dr_rnd;
-int dr_rnd2;
-int dr_rnd3;
-int dr_rnd4;
+int name_rnd;
+int dr_age;
+int dr_xp;
+int car_rnd;
 
 public Button RECRUIT_BUTTON;
 
@@ -82,35 +82,35 @@ public void  DRIVER_RECTRUIT ()
 			driver_1 = 1;
 			PlayerPrefs.SetInt("DRIVER_1", 1);
 			PlayerPrefs.SetString("DRIVER_1_NAME", DRIVER_NAME.text);
-			PlayerPrefs.SetInt("DRIVER_1_XP", dr_rnd3);	
+			PlayerPrefs.SetInt("DRIVER_1_XP", dr_xp);	
 		}
 		else if (driver_2 == 0)
 		{
 			driver_2 = 1;
 			PlayerPrefs.SetInt("DRIVER_2",1);
 			PlayerPrefs.SetString("DRIVER_2_NAME", ""+DRIVER_NAME.text);
-			PlayerPrefs.SetInt("DRIVER_2_XP", dr_rnd3);	
+			PlayerPrefs.SetInt("DRIVER_2_XP", dr_xp);	
 		}
 		else if (driver_3 == 0)
 		{
 			driver_3 = 1;
 			PlayerPrefs.SetInt("DRIVER_3",1);
 			PlayerPrefs.SetString("DRIVER_3_NAME", ""+DRIVER_NAME.text);
-			PlayerPrefs.SetInt("DRIVER_3_XP", dr_rnd3);	
+			PlayerPrefs.SetInt("DRIVER_3_XP", dr_xp);	
 		}
 		else if (driver_4 == 0)
 		{
 			driver_4 = 1;
 			PlayerPrefs.SetInt("DRIVER_4",1);
 			PlayerPrefs.SetString("DRIVER_4_NAME", ""+DRIVER_NAME.text);
-			PlayerPrefs.SetInt("DRIVER_4_XP", dr_rnd3);
+			PlayerPrefs.SetInt("DRIVER_4_XP", dr_xp);
 		}
 		else if (driver_5 == 0)
 		{
 			driver_5 = 1;
 			PlayerPrefs.SetInt("DRIVER_5",1);
 			PlayerPrefs.SetString("DRIVER_5_NAME", ""+DRIVER_NAME.text);
-			PlayerPrefs.SetInt("DRIVER_5_XP", dr_rnd3);				
+			PlayerPrefs.SetInt("DRIVER_5_XP", dr_xp);				
 		}
 
 		PlayerPrefs.Save();
@@ -310,8 +310,8 @@ public void  DRIVER_RECTRUIT ()
 void DRIVER_SEARCH  ()
 	{
 		DRIVER_UI.SetActive(true);
-		dr_rnd = Random.Range(0,13);
-		switch (dr_rnd)
+		name_rnd = Random.Range(0,13);
+		switch (name_rnd)
 		{
 			case 0:
 				if (GAME.LANGUAGE == "RUSSIAN")
@@ -444,8 +444,8 @@ void DRIVER_SEARCH  ()
 				}
 				break;
 		}
-		dr_rnd4 = Random.Range(0,11);
-		switch (dr_rnd4)
+		car_rnd = Random.Range(0,11);
+		switch (car_rnd)
 		{
 			case 0:
 				if (GAME.LANGUAGE == "RUSSIAN")
@@ -560,37 +560,37 @@ void DRIVER_SEARCH  ()
 		}
 
 
-		dr_rnd2 = Random.Range(23,55);
-		// Age is at most 54, so dr_rnd2/60 is always 0 in integer division. The second term gives
+		dr_age = Random.Range(23,55);
+		// Age is at most 54, so dr_age/60 is always 0 in integer division. The second term gives
 		// 1 to 2 + PLAYER_LEVEL/2; level 4 gives 1..4 years.
-		dr_rnd3 = (dr_rnd2/60) + Random.Range(1,(3+(GAME.PLAYER_LEVEL/2)));
+		dr_xp = (dr_age/60) + Random.Range(1,(3+(GAME.PLAYER_LEVEL/2)));
 		if (GAME.LANGUAGE == "RUSSIAN")
 		{
-			DRIVER_AGE.text = dr_rnd2+ " лет";
-			if (dr_rnd3 < 6)
+			DRIVER_AGE.text = dr_age+ " лет";
+			if (dr_xp < 6)
 			{
-			DRIVER_XP.text = dr_rnd3+ " год";
+			DRIVER_XP.text = dr_xp+ " год";
 			}
 			else
 			{
-			DRIVER_XP.text = dr_rnd3+ " лет";
+			DRIVER_XP.text = dr_xp+ " лет";
 			}
 		}
 		else
 		{
-			DRIVER_AGE.text = dr_rnd2+ " years";
-			if (dr_rnd3 < 2)
+			DRIVER_AGE.text = dr_age+ " years";
+			if (dr_xp < 2)
 			{
-			DRIVER_XP.text = dr_rnd3+ " year";
+			DRIVER_XP.text = dr_xp+ " year";
 			}
 			else
 			{
-			DRIVER_XP.text = dr_rnd3+ " years";
+			DRIVER_XP.text = dr_xp+ " years";
 			}
 		}
 
 		// Cost is 4000 per year of experience plus 5000..8999; 3 years gives 17000..20999.
-		RECRUIT_COST = (dr_rnd3*4000) + Random.Range(5000,9000);
+		RECRUIT_COST = (dr_xp*4000) + Random.Range(5000,9000);
 		if (GAME.LANGUAGE == "RUSSIAN")
 		{
 		RECRUIT.text = ""+RECRUIT_COST+" Руб";
