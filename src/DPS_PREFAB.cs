@@ -2,7 +2,7 @@
  * A trigger that the Player2-tagged object fires to spawn a patrol or a passenger. At a DPS point
  * with no patrol in zone, it spawns a patrol with odds 1 in 4 under mafia cargo and 1 in 6
  * otherwise. It first removes all DPS_ objects, then copies its axis settings into the new
- * DPS_PATRUL. g blocks a second patrol until the player leaves. Other points spawn one of four
+ * DPS_PATRUL. patrul_spawned blocks a second patrol until the player leaves. Other points spawn one of four
  * passenger cars with odds 1 in 8 when no pickup, chase or mission is active.
  */
 using UnityEngine;
@@ -15,25 +15,25 @@ public class DPS_PREFAB : MonoBehaviour {
 	public GameObject[] PASSENGER_PREFAB;
 	int rnd, passenger_rnd, passenger_id;
 	public bool IS_DPS;
-	int g;
+	int patrul_spawned;
 	private void OnTriggerExit (Collider car) {
 		if (car.gameObject.tag == "Player2") {
 			
-			g = 0;
+			patrul_spawned = 0;
 		
 		
 		}
 	}
 
 	void OnTriggerEnter (Collider car) {
-		if (car.gameObject.tag == "Player2" & !DPS_PATRUL.CHASE & g == 0 & !MISSION_MANAGER.IN_MISSION) {
+		if (car.gameObject.tag == "Player2" & !DPS_PATRUL.CHASE & patrul_spawned == 0 & !MISSION_MANAGER.IN_MISSION) {
 			if (IS_DPS & !DPS_PATRUL.DPS_IN_ZONE) {
 				if (CARGO_MODE.MAFIA_CARGO_)
 					rnd = Random.Range (0, 4);
 				else
 					rnd = Random.Range (0, 6);
 				if (rnd == 1) {
-					g = 1;
+					patrul_spawned = 1;
 					GameObject[] objects = GameObject.FindGameObjectsWithTag ("DPS_");
 					foreach (GameObject obj in objects) {
 						Destroy (obj);

@@ -3,13 +3,13 @@ using UnityEngine;
 public class EVENT_GENERATOR : MonoBehaviour
 {
     public GameObject PREFAB;
-    private int gg;
+    private int rolled;
     private int Rnd;
 
     private void OnTriggerEnter(Collider car)
     {
-        // gg allows one roll per visit, and the exit handler re-arms it.
-        if (!(car.gameObject.tag == "Player2" & this.gg == 0 & !MISSION_MANAGER.IN_MISSION))
+        // rolled allows one roll per visit, and the exit handler re-arms it.
+        if (!(car.gameObject.tag == "Player2" & this.rolled == 0 & !MISSION_MANAGER.IN_MISSION))
             return;
         // GAME.EVENTS 0, 1 and 2 give a spawn chance of 1/5, 1/3 and 1/2. Any other value reuses
         // the previous Rnd.
@@ -19,7 +19,7 @@ public class EVENT_GENERATOR : MonoBehaviour
             this.Rnd = Random.Range(0, 3);
         if (GAME.EVENTS == 2)
             this.Rnd = Random.Range(0, 2);
-        this.gg = 1;
+        this.rolled = 1;
         if (this.Rnd != 1)
             return;
         RACIA_.EVENT_INZONE = true;
@@ -36,9 +36,9 @@ public class EVENT_GENERATOR : MonoBehaviour
 
     private void OnTriggerExit(Collider car)
     {
-        if (!(car.gameObject.tag == "Player2") || this.gg != 1)
+        if (!(car.gameObject.tag == "Player2") || this.rolled != 1)
             return;
-        this.gg = 0;
+        this.rolled = 0;
         RACIA_.EVENT_INZONE = false;
     }
 }

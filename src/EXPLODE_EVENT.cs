@@ -5,7 +5,7 @@ public class EXPLODE_EVENT : MonoBehaviour
 {
     public GameObject EXPLODE_PREFAB;
     public GameObject EXPLODE_POS;
-    private int h;
+    private int entered;
     private int rnd;
 
     private IEnumerator EXPLODE_TIMER()
@@ -18,9 +18,9 @@ public class EXPLODE_EVENT : MonoBehaviour
             Object.Instantiate<GameObject>(this.EXPLODE_PREFAB, this.EXPLODE_POS.transform.position, this.transform.rotation);
             foreach (Collider collider in Physics.OverlapSphere(this.EXPLODE_POS.transform.position, 2000f))
             {
-                Rigidbody component = collider.GetComponent<Rigidbody>();
-                if (component != null)
-                    component.AddExplosionForce(15000f, this.EXPLODE_POS.transform.position, 2500f);
+                Rigidbody body = collider.GetComponent<Rigidbody>();
+                if (body != null)
+                    body.AddExplosionForce(15000f, this.EXPLODE_POS.transform.position, 2500f);
             }
         }
         // Removes only this component, not its game object.
@@ -29,10 +29,10 @@ public class EXPLODE_EVENT : MonoBehaviour
 
     private void OnTriggerEnter(Collider car2)
     {
-        if (!(car2.gameObject.tag == "Player") || this.h != 0)
+        if (!(car2.gameObject.tag == "Player") || this.entered != 0)
             return;
-        // h is set before the roll, so only the first Player entry gets a 1-in-3 chance.
-        this.h = 1;
+        // entered is set before the roll, so only the first Player entry gets a 1-in-3 chance.
+        this.entered = 1;
         this.rnd = Random.Range(0, 3);
         if (this.rnd != 0)
             return;

@@ -13,10 +13,10 @@ public class HIDE_MC : MonoBehaviour
     public AudioClip POPUP_SND;
     public Text MONEY; public Text XP;
     private int g;
-    private int ga;
+    private int paid;
     void OnEnable()
     {
-        ga = 0;
+        paid = 0;
         g = 0;
         UI.SetActive(false);
         SHOW_TIME = 5;
@@ -42,8 +42,8 @@ public class HIDE_MC : MonoBehaviour
             MONEY.text = "+ " + MISSION_MANAGER.BONUS_MONEY + " Rub";
             XP.text = "+ " + Mathf.Round(MISSION_MANAGER.BONUS_XP * 10000 / 100) + "% XP";
         }
-        // ga is zeroed at the top of OnEnable, so the reward is credited on every enable.
-        if (ga == 0)
+        // paid is zeroed at the top of OnEnable, so the reward is credited on every enable.
+        if (paid == 0)
         {
             GAME.PLAYER_MONEY += MISSION_MANAGER.BONUS_MONEY;
             
@@ -52,7 +52,7 @@ public class HIDE_MC : MonoBehaviour
             PlayerPrefs.SetInt("PLAYER_MONEY", GAME.PLAYER_MONEY);
             PlayerPrefs.SetFloat("PLAYER_XP", GAME.PLAYER_XP);
             PlayerPrefs.Save();
-            ga = 1;
+            paid = 1;
         }
     }
     void Update()

@@ -64,7 +64,7 @@ public class SLEEP_SERVICE : MonoBehaviour
     /// Yaw in degrees for the resting camera spin; it is never reset, so a new rest continues from
     /// the last angle.
     /// </summary>
-    private float yy;
+    private float yaw;
 
     private void Awake()
     {
@@ -267,8 +267,8 @@ public class SLEEP_SERVICE : MonoBehaviour
                 }
                 WELCOME_TEXT.text = "Good night!";
             }
-            Camera.main.transform.rotation = Quaternion.Euler(0, yy, 0);
-            yy += Time.deltaTime * 5;
+            Camera.main.transform.rotation = Quaternion.Euler(0, yaw, 0);
+            yaw += Time.deltaTime * 5;
             SLEEP += Time.deltaTime * 4;
             // One tick charges SLEEP_COST_ / 5 (a price of 13 charges 2) and adds 0.01 energy, so
             // going from 0 to full takes 100 ticks, about 25 s. The percent shown is the value
