@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
-using CTCommon;
+using Crosstales.Common;
 
 /// <summary>
 /// Freight base trigger. Offers cargo when the player stops inside, starts the load and handles the

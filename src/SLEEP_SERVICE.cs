@@ -11,7 +11,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Monetization;
 using UnityEngine.Serialization;
-using Radio;
+using Crosstales.Radio;
 using TMPro;
 
 public class SLEEP_SERVICE : MonoBehaviour
