@@ -5,34 +5,34 @@ public class EXPLODE_EVENT : MonoBehaviour
 {
     public GameObject EXPLODE_PREFAB;
     public GameObject EXPLODE_POS;
-    private int h;
+    private int entered;
     private int rnd;
 
     private IEnumerator EXPLODE_TIMER()
     {
         // If EXPLODE_POS is destroyed during the 3 s wait, no blast happens, but the component is
         // still removed.
-        yield return (object)new WaitForSeconds(3f);
-        if ((Object)this.EXPLODE_POS != (Object)null)
+        yield return new WaitForSeconds(3f);
+        if (this.EXPLODE_POS != null)
         {
-            GameObject gameObject = Object.Instantiate<GameObject>(this.EXPLODE_PREFAB, this.EXPLODE_POS.transform.position, this.transform.rotation);
+            Object.Instantiate<GameObject>(this.EXPLODE_PREFAB, this.EXPLODE_POS.transform.position, this.transform.rotation);
             foreach (Collider collider in Physics.OverlapSphere(this.EXPLODE_POS.transform.position, 2000f))
             {
-                Rigidbody component = ((Component)collider).GetComponent<Rigidbody>();
-                if ((Object)component != (Object)null)
-                    component.AddExplosionForce(15000f, this.EXPLODE_POS.transform.position, 2500f);
+                Rigidbody body = collider.GetComponent<Rigidbody>();
+                if (body != null)
+                    body.AddExplosionForce(15000f, this.EXPLODE_POS.transform.position, 2500f);
             }
         }
         // Removes only this component, not its game object.
-        Object.Destroy((Object)this);
+        Object.Destroy(this);
     }
 
     private void OnTriggerEnter(Collider car2)
     {
-        if (!(car2.gameObject.tag == "Player") || this.h != 0)
+        if (!(car2.gameObject.tag == "Player") || this.entered != 0)
             return;
-        // h is set before the roll, so only the first Player entry gets a 1-in-3 chance.
-        this.h = 1;
+        // entered is set before the roll, so only the first Player entry gets a 1-in-3 chance.
+        this.entered = 1;
         this.rnd = Random.Range(0, 3);
         if (this.rnd != 0)
             return;

@@ -11,7 +11,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Monetization;
 using UnityEngine.Serialization;
-using Radio;
+using Crosstales.Radio;
 using TMPro;
 
 public class SLEEP_SERVICE : MonoBehaviour
@@ -64,7 +64,7 @@ public class SLEEP_SERVICE : MonoBehaviour
     /// Yaw in degrees for the resting camera spin; it is never reset, so a new rest continues from
     /// the last angle.
     /// </summary>
-    private float yy;
+    private float yaw;
 
     private void Awake()
     {
@@ -267,19 +267,18 @@ public class SLEEP_SERVICE : MonoBehaviour
                 }
                 WELCOME_TEXT.text = "Good night!";
             }
-            Camera.main.transform.rotation = Quaternion.Euler(0, yy, 0);
-            yy += Time.deltaTime * 5;
+            Camera.main.transform.rotation = Quaternion.Euler(0, yaw, 0);
+            yaw += Time.deltaTime * 5;
             SLEEP += Time.deltaTime * 4;
             // One tick charges SLEEP_COST_ / 5 (a price of 13 charges 2) and adds 0.01 energy, so
             // going from 0 to full takes 100 ticks, about 25 s. The percent shown is the value
             // before the increment.
             if (SLEEP > 1)
             {
-                GAME.PLAYER_MONEY -= (int)(SLEEP_COST_ / 5);
+                GAME.PLAYER_MONEY -= SLEEP_COST_ / 5;
                 // Half of the ticks set TOD_Time.SET_HOUR to 1, which STREET_LIGHT checks before
                 // rechecking its lamps.
-                int a = Random.Range(0, 2);
-                if (a == 1)
+                if (Random.Range(0, 2) == 1)
                 {
                     TOD_Time.SET_HOUR = 1;
                 }
