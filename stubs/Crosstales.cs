@@ -1,7 +1,6 @@
 // Stand-in for the internet radio add-on (Crosstales.*): no network. A player with a list of named stations that
 // "plays" in game time: Play raises the buffering progress and the first record, each frame the play time, a
-// record that has run its length gives way to the next; Stop and a station change end the playback. The namespaces
-// Radio and CTCommon, which the scripts only name in their usings, are here too.
+// record that has run its length gives way to the next; Stop and a station change end the playback.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -116,6 +115,3 @@ namespace Crosstales.Radio
         }
     }
 }
-
-namespace Radio { internal static class Placeholder { } }
-namespace CTCommon { internal static class Placeholder { } }
