@@ -89,8 +89,8 @@ public class DPS_PATRUL : MonoBehaviour {
 		}
 	}
 
-	void OnTriggerEnter (Collider car2) {
-		if (car2.gameObject.tag == "Player") {
+	void OnTriggerEnter (Collider car) {
+		if (car.gameObject.tag == "Player") {
 
 			DPS_IN_ZONE = true;
 
@@ -98,8 +98,8 @@ public class DPS_PATRUL : MonoBehaviour {
 
 	}
 
-	void OnTriggerExit (Collider car2) {
-		if (car2.gameObject.tag == "Player") {
+	void OnTriggerExit (Collider car) {
+		if (car.gameObject.tag == "Player") {
 			DPS_IN_ZONE = false;
 			if (CHASE) {
 				if (Social.localUser.authenticated)

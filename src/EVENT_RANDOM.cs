@@ -6,18 +6,18 @@ public class EVENT_RANDOM : MonoBehaviour
     private int rnd;
     public GameObject[] EVENTS;
 
-    private void OnTriggerExit(Collider car2)
+    private void OnTriggerExit(Collider car)
     {
-        if (!(car2.gameObject.tag == "Player2"))
+        if (!(car.gameObject.tag == "Player2"))
             return;
         RACIA_.EVENT_INZONE = false;
     }
 
-    private void OnTriggerEnter(Collider car2)
+    private void OnTriggerEnter(Collider car)
     {
         // There is no per-visit gate, so every entry rolls again. GAME.EVENTS 0, 1 and 2 give a
         // 1/6, 1/4 and 1/2 chance.
-        if (!(car2.gameObject.tag == "Player2") || MISSION_MANAGER.IN_MISSION)
+        if (!(car.gameObject.tag == "Player2") || MISSION_MANAGER.IN_MISSION)
             return;
         if (GAME.EVENTS == 0)
             this.rnd = Random.Range(0, 6);

@@ -27,9 +27,9 @@ public class EXPLODE_EVENT : MonoBehaviour
         Object.Destroy(this);
     }
 
-    private void OnTriggerEnter(Collider car2)
+    private void OnTriggerEnter(Collider car)
     {
-        if (!(car2.gameObject.tag == "Player") || this.entered != 0)
+        if (!(car.gameObject.tag == "Player") || this.entered != 0)
             return;
         // entered is set before the roll, so only the first Player entry gets a 1-in-3 chance.
         this.entered = 1;

@@ -9,9 +9,9 @@ public class HINT_ : MonoBehaviour {
     int RND;
     public static bool HINT;
     public string HINT_TYPE_;
-    void OnTriggerEnter(Collider car2)
+    void OnTriggerEnter(Collider car)
     {
-        if (car2.gameObject.tag == "Player2" & HINT == false & DPS_PATRUL.CHASE == false & MISSION_MANAGER.IN_MISSION == false & GAME.HINTS_ == 1 )
+        if (car.gameObject.tag == "Player2" & HINT == false & DPS_PATRUL.CHASE == false & MISSION_MANAGER.IN_MISSION == false & GAME.HINTS_ == 1 )
         {
             // The integer Range excludes 8, so RND == 1 is a 1-in-8 chance.
             RND = UnityEngine.Random.Range(0, 8);

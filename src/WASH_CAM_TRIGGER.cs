@@ -10,9 +10,9 @@ public static bool AFTER_WASH;
 public static bool CAM_WASH;
 public GameObject INTERIER;
 
-void OnTriggerEnter (Collider car2) 
+void OnTriggerEnter (Collider car) 
 {
-    if (car2.gameObject.tag == "Player"  )
+    if (car.gameObject.tag == "Player"  )
     {
   INTERIER.SetActive(true);
                 CAM_WASH = true;
@@ -20,9 +20,9 @@ void OnTriggerEnter (Collider car2)
                 AFTER_WASH = true;
     }
 }
-void OnTriggerExit (Collider car2) 
+void OnTriggerExit (Collider car) 
 {
-    if (car2.gameObject.tag == "Player")
+    if (car.gameObject.tag == "Player")
     {
     INTERIER.SetActive(false);
 CAM_WASH = false;
