@@ -11,9 +11,9 @@ public class NEW_ROAD : MonoBehaviour {
 	int RND;
 	bool create;
 
-	void OnTriggerEnter(Collider car2)
+	void OnTriggerEnter(Collider car)
 	{
-		if (car2.gameObject.tag == "Player" && !create)
+		if (car.gameObject.tag == "Player" && !create)
 		{
 			TRAFFIC_MANAGMENT.TRAFFIC_CREATE = true;
 			// Set once, so re-entering this trigger or a second collider cannot spawn a duplicate
